@@ -449,16 +449,17 @@ namespace SportsDriveRecorder.Types
 			int frontChpSumTimeSpan = eventFrame;
 			while (frontChp != null)
 			{
-				// Earlier clips are added until the time before the event reaches
-				// EVENT_TIME_SPAN_FRONT or the clip numbers stop being consecutive.
+				// Earlier clips are added, each in front of the later ones, walking back from
+				// clip to clip until the time before the event reaches EVENT_TIME_SPAN_FRONT or
+				// the clip numbers stop being consecutive.
 				if (frontChpSumTimeSpan >= CommonConst.EVENT_TIME_SPAN_FRONT || !frontChp.IsOibanContinuFront(befChp.Oiban))
 				{
 					break;
 				}
-				frontChpList.Add(frontChp);
+				frontChpList.Insert(0, frontChp);
 				frontChpSumTimeSpan += frontChp.FrameTimeSpan;
 				befChp = frontChp;
-				frontChp = chp.PrevChapterData;
+				frontChp = frontChp.PrevChapterData;
 			}
 
 			// 進む加算秒数
@@ -477,7 +478,7 @@ namespace SportsDriveRecorder.Types
 				backChpList.Add(backChp);
 				backChpSumTimeSpan += backChp.FrameTimeSpan;
 				befChp2 = backChp;
-				backChp = chp.NextChapterData;
+				backChp = backChp.NextChapterData;
 			}
 
 			// 取得したChapterData

@@ -1,0 +1,61 @@
+using System.Collections.Generic;
+using DataLibrary.Pictures.Types;
+using SportsDriveRecorder.Types;
+
+namespace SportsDriveRecorder.Util
+{
+    /// <summary>
+    /// 複数のチャプターを通した時間（チャプターの長さを積算した時間）の計算
+    /// </summary>
+    public static class PictureDataUtil
+    {
+        /// <summary>
+        /// 積算した時間のフレームを取得する。最後を超える場合は最後のフレーム
+        /// </summary>
+        public static VideoFrame GetCameraFrame(List<ChapterData> chapters, int sumFrameTimeSpan)
+        {
+            int rest = sumFrameTimeSpan;
+            for (int i = 0; i < chapters.Count; i++)
+            {
+                int span = chapters[i].FrameTimeSpan;
+                if (rest < span || i == chapters.Count - 1)
+                {
+                    return chapters[i].GetPictureData(true).Video.GetCameraFrames(0, rest, true);
+                }
+                rest -= span;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// チャプターの位置を積算した時間にする
+        /// </summary>
+        public static int GetSumFrameTimeSpan(List<ChapterData> chapters, int chapterIndex, int frameTimeSpan)
+        {
+            int sum = frameTimeSpan;
+            for (int i = 0; i < chapterIndex; i++)
+            {
+                sum += chapters[i].FrameTimeSpan;
+            }
+            return sum;
+        }
+
+        /// <summary>
+        /// 全チャプターの長さの合計
+        /// </summary>
+        public static int GetTotalFrameTimeSpan(List<ChapterData> chapters)
+        {
+            return GetSumFrameTimeSpan(chapters, chapters.Count, 0);
+        }
+
+        /// <summary>
+        /// チャプター内の時間に当たるフレームの、動画上の時刻（ミリ秒）
+        /// </summary>
+        public static long GetMovieTimeStamp(PictureData pictureData, int frameTimeSpan)
+        {
+            VideoFrame first = pictureData.Video.GetCameraFrames(0, 0, false);
+            VideoFrame frame = pictureData.Video.GetCameraFrames(0, frameTimeSpan, true);
+            return frame.TimeStamp - first.TimeStamp;
+        }
+    }
+}
