@@ -1229,6 +1229,26 @@ namespace SportsDriveRecorder.Types
                         return this.CreateItemBytes(this.GRP_CD_QLT_MODE, qualityMode);
                     return null;
 
+                case DataType.BuzzAction:
+                    if (this.buzzAction != null)
+                        return this.CreateItemBytes(this.GRP_CD_BUZZ_ACTION, this.buzzAction);
+                    return null;
+
+                case DataType.BuzzOperation:
+                    if (this.buzzOperation != null)
+                        return this.CreateItemBytes(this.GRP_CD_BUZZ_OPERATION, this.buzzOperation);
+                    return null;
+
+                case DataType.BuzzNoCard:
+                    if (this.buzzNoCard != null)
+                        return this.CreateItemBytes(this.GRP_CD_BUZZ_NOCARD, this.buzzNoCard);
+                    return null;
+
+                case DataType.RecSound:
+                    if (this.recSound != null)
+                        return this.CreateItemBytes(this.GRP_CD_REC_SOUND, this.recSound);
+                    return null;
+
                 default:
                     return null;
             }
@@ -1606,6 +1626,26 @@ namespace SportsDriveRecorder.Types
             /// 画像品質
             /// </summary>
             QualityMode,
+
+            /// <summary>
+            /// ブザーアクション
+            /// </summary>
+            BuzzAction,
+
+            /// <summary>
+            /// B/Zブザー操作音
+            /// </summary>
+            BuzzOperation,
+
+            /// <summary>
+            /// B/Zカード挿入時
+            /// </summary>
+            BuzzNoCard,
+
+            /// <summary>
+            /// 記録音声
+            /// </summary>
+            RecSound,
         }
         #endregion
     }

@@ -1,0 +1,64 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace SportsDriveRecorder.Tests
+{
+    /// <summary>
+    /// 画面の部品を名前で取り出し、メッセージボックスに答える
+    /// </summary>
+    public static class Ui
+    {
+        private const BindingFlags Flags = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+
+        public static T Get<T>(object target, string name)
+        {
+            for (Type t = target.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo f = t.GetField(name, Flags);
+                if (f != null) return (T)f.GetValue(target);
+            }
+            throw new MissingFieldException(name);
+        }
+
+        public static object Call(object target, string name, params object[] args)
+        {
+            MethodInfo m = target.GetType().GetMethods(Flags).First(x => x.Name == name && x.GetParameters().Length == args.Length);
+            try
+            {
+                return m.Invoke(target, args);
+            }
+            catch (TargetInvocationException ex)
+            {
+                throw ex.InnerException;
+            }
+        }
+
+        /// <summary>
+        /// action の間に開いたメッセージボックスを answer で閉じ、その見出しを返す
+        /// </summary>
+        public static List<string> AnswerMessageBoxes(DialogResult answer, Action action)
+        {
+            var captions = new List<string>();
+            using (var timer = new Timer { Interval = 50 })
+            {
+                timer.Tick += (s, e) =>
+                {
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                    {
+                        captions.Add(form.Text);
+                        form.DialogResult = answer;
+                    }
+                };
+                timer.Start();
+                action();
+            }
+            return captions;
+        }
+    }
+}
