@@ -228,9 +228,17 @@ namespace SportsDriveRecorder
             value = 0;
             rangeStart = 0;
             rangeEnd = 0;
-            playStatus = loadingCompleted ? CommonConst.PlayStatus.Stop : CommonConst.PlayStatus.NoData;
-            UpdateButtons();
             pnlSeekBar.Invalidate();
+            if (loadingCompleted)
+            {
+                // 続けて読込むので、状態の通知は読込み後に行う
+                playStatus = CommonConst.PlayStatus.Stop;
+                UpdateButtons();
+            }
+            else
+            {
+                SetStatus(CommonConst.PlayStatus.NoData);
+            }
         }
 
         /// <summary> 再生 </summary>

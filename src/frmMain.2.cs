@@ -709,7 +709,7 @@ namespace SportsDriveRecorder
                 int startFileIndex;
                 // Gets the chapters covering the event, along with the event's start and end as
                 // summed frame positions, which are used to limit the route.
-                cardData.GetEventChapter(moveProtectInfo, out eventChapterList, out startSumFrame, out endSumFrame, out startFileIndex);
+                cardData.GetEventChapter(moveProtectInfo, out eventChapterList, out startFileIndex, out startSumFrame, out endSumFrame);
                 foreach (ChapterData chapterData2 in eventChapterList)
                 {
                     if (!File.Exists(chapterData2.PathMp4))

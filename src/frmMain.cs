@@ -16,6 +16,106 @@ namespace SportsDriveRecorder
 {
     public partial class frmMain : Form
     {
+        #region 定数
+
+        /// <summary>
+        /// 一覧の日時の書式
+        /// </summary>
+        private const string TAB_DATE_FORMAT = "yyyy/MM/dd HH:mm:ss";
+
+        /// <summary>
+        /// イベントの検知の表示（G検知）
+        /// </summary>
+        private const string TXT_EVENT_G = "G検知";
+
+        /// <summary>
+        /// イベントの検知の表示（SW検知）
+        /// </summary>
+        private const string TXT_EVENT_SW = "SW検知";
+
+        /// <summary>
+        /// イベントの検知の表示（不明）
+        /// </summary>
+        private const string TXT_EVENT_NON = "";
+
+        #endregion
+
+        #region 変数
+
+        /// <summary>
+        /// 開いているカード
+        /// </summary>
+        private CardData cardData;
+
+        /// <summary>
+        /// 画面の表示モード
+        /// </summary>
+        private CommonConst.DispMode dispMode = CommonConst.DispMode.AllInOne;
+
+        /// <summary>
+        /// 読込み中（一覧の選択の処理をしない）
+        /// </summary>
+        private bool isLoading;
+
+        /// <summary>
+        /// タブ切り替え前の読込み中フラグ
+        /// </summary>
+        private bool tabTmpIsLoading;
+
+        /// <summary>
+        /// 地図を表示しているか
+        /// </summary>
+        private bool isMapVisible = true;
+
+        /// <summary>
+        /// 地図の拡大率と中心を設定済みか
+        /// </summary>
+        private bool isMapZoomAndCenter;
+
+        /// <summary>
+        /// 全画面表示を閉じる処理を有効にするか
+        /// </summary>
+        private bool isFullscreenClosing = true;
+
+        /// <summary>
+        /// 一覧の選択を切り替え中か
+        /// </summary>
+        private bool isSelectRowChanging;
+
+        /// <summary>
+        /// 地図を別ウィンドウで表示する画面
+        /// </summary>
+        private CustomDialog webMapForm;
+
+        /// <summary>
+        /// ストップウォッチ
+        /// </summary>
+        private StopWatchForm stopWatchDialog;
+
+        /// <summary>
+        /// 一覧のカメラの種類のフォント
+        /// </summary>
+        private Font fontCameraType;
+
+        /// <summary>
+        /// 一覧のイベントの検知の種類のフォント
+        /// </summary>
+        private Font fontEventDetectType;
+
+        #endregion
+
+        /// <summary>
+        /// コンストラクタ
+        /// </summary>
+        public frmMain()
+        {
+            InitializeComponent();
+            fontCameraType = new Font(Font.FontFamily, 9f, FontStyle.Bold);
+            fontEventDetectType = new Font(Font.FontFamily, 9f, FontStyle.Bold);
+            stopWatchDialog = new StopWatchForm();
+            stopWatchDialog.ChangeLapList += stopWatchDialog_ChangeLapList;
+        }
+
         /// <summary>
         /// 地図
         /// </summary>
@@ -371,7 +471,7 @@ namespace SportsDriveRecorder
                         // Switching to the event tab makes event recordings the active set; any
                         // other tab activates the movie recordings of the selected trip, or none
                         // if no row is current.
-                        cardData.SetActiveType(CardData.ActiveType.EventRec);
+                        cardData.SetActiveType(CardData.ActiveType.EventRec, null);
                     }
                     else
                     {
@@ -667,9 +767,9 @@ namespace SportsDriveRecorder
 
             try
             {
-                // A new file is read only while playback is stopped; otherwise nothing changes and
-                // false is returned.
-                if (playMoviePanel.PlayStatus != CommonConst.PlayStatus.Stop)
+                // A new file is read only while playback is stopped or nothing is loaded; otherwise
+                // nothing changes and false is returned.
+                if (playMoviePanel.PlayStatus != CommonConst.PlayStatus.Stop && playMoviePanel.PlayStatus != CommonConst.PlayStatus.NoData)
                 {
                     return false;
                 }
@@ -869,7 +969,7 @@ namespace SportsDriveRecorder
             // Cancel keeps them and returns false.
             bool retResult = false;
             // 初期状態ならStopWatchを閉じる
-            if (stopWatchDialog.Status == StopWatchStatus.Nothing)
+            if (stopWatchDialog.Status == StopWatchStatus.Ready)
             {
                 retResult = true;
             }
@@ -1053,6 +1153,419 @@ namespace SportsDriveRecorder
             pnlTop.Dock = dock;
             ResumeLayout();
             Refresh();
+        }
+
+        /// <summary>
+        /// 起動時
+        /// </summary>
+        private void frmMain_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                btnSpeed.Checked = Properties.Settings.Default.dispSpeed;
+                btnCircleChart.Checked = Properties.Settings.Default.dispCircleChart;
+                pctGps.Image = Properties.Resources.parts_gps_off;
+                UpdateDispMode();
+                UpdateTopButtons();
+                UpdateDateTimeLabel();
+                UpdateFormTitle();
+            }
+            catch (Exception ex)
+            {
+                Loggers log = new Loggers();
+                log.Warn(string.Format("{0} 警告内容:{1}", Loggers.GetMethodName(), ex.Message));
+                log.Debug(ex);
+
+                MessageBox.Show(ex.Message, "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        /// <summary>
+        /// 終了時：開いている記録を閉じ、設定を保存する
+        /// </summary>
+        private void frmMain_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            try
+            {
+                CloseFile();
+                Properties.Settings.Default.Save();
+            }
+            catch (Exception ex)
+            {
+                Loggers log = new Loggers();
+                log.Warn(string.Format("{0} 警告内容:{1}", Loggers.GetMethodName(), ex.Message));
+                log.Debug(ex);
+            }
+        }
+
+        /// <summary>
+        /// ファイルを開く
+        /// </summary>
+        private void btnOpenFile_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                OpenFile();
+            }
+            catch (Exception ex)
+            {
+                Loggers log = new Loggers();
+                log.Warn(string.Format("{0} 警告内容:{1}", Loggers.GetMethodName(), ex.Message));
+                log.Debug(ex);
+
+                MessageBox.Show(ex.Message, "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        /// <summary>
+        /// 本体設定：カードの設定ファイルを読込んで、機種に合ったダイアログで編集する
+        /// </summary>
+        private void btnSetting_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                string dirPath = Properties.Settings.Default.pathDirCard;
+                if (!System.IO.Directory.Exists(dirPath))
+                {
+                    using (FolderBrowserDialog folderDialog = new FolderBrowserDialog())
+                    {
+                        if (folderDialog.ShowDialog(this) != DialogResult.OK)
+                        {
+                            return;
+                        }
+                        dirPath = folderDialog.SelectedPath;
+                    }
+                }
+
+                SettingInfo settingInfo = null;
+                string settingPath = FileUtil.CombinePath(dirPath, CommonConst.FILE_NAME_SETTING_WRITE);
+                if (System.IO.File.Exists(settingPath))
+                {
+                    settingInfo = new SettingInfo();
+                    settingInfo.Load(settingPath);
+                }
+
+                if (dispMode == CommonConst.DispMode.Separate)
+                {
+                    using (ConfigSeparateDialog dlg = new ConfigSeparateDialog())
+                    {
+                        dlg.DefaultDirPath = dirPath;
+                        dlg.SettingInfo = settingInfo;
+                        dlg.ShowDialog(this);
+                    }
+                }
+                else
+                {
+                    using (ConfigDialog dlg = new ConfigDialog())
+                    {
+                        dlg.DefaultDirPath = dirPath;
+                        dlg.SettingInfo = settingInfo;
+                        dlg.ShowDialog(this);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Loggers log = new Loggers();
+                log.Warn(string.Format("{0} 警告内容:{1}", Loggers.GetMethodName(), ex.Message));
+                log.Debug(ex);
+
+                MessageBox.Show(ex.Message, "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        /// <summary>
+        /// 静止画保存
+        /// </summary>
+        private void btnSnapShot_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                playMoviePanel.Pause();
+                using (SaveFileDialog dlg = new SaveFileDialog())
+                {
+                    dlg.Filter = "JPEG (*.jpg)|*.jpg";
+                    dlg.FileName = PictureDataUtil.GetCameraFrame(playMoviePanel.ChapterDataList, playMoviePanel.Value).Time.ToString("yyyyMMdd_HHmmss") + ".jpg";
+                    if (dlg.ShowDialog(this) == DialogResult.OK)
+                    {
+                        SavePictureCapture(dlg.FileName, true, true, true, true);
+                    }
+                }
+            }
+            catch (Exception ex)
+            {
+                Loggers log = new Loggers();
+                log.Warn(string.Format("{0} 警告内容:{1}", Loggers.GetMethodName(), ex.Message));
+                log.Debug(ex);
+
+                MessageBox.Show(ex.Message, "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        /// <summary>
+        /// ストップウォッチの表示
+        /// </summary>
+        private void btnStopWatch_Click(object sender, EventArgs e)
+        {
+            try
+            {
+                if (!stopWatchDialog.Visible)
+                {
+                    stopWatchDialog.Show(this);
+                }
+                stopWatchDialog.Activate();
+            }
+            catch (Exception ex)
+            {
+                Loggers log = new Loggers();
+                log.Warn(string.Format("{0} 警告内容:{1}", Loggers.GetMethodName(), ex.Message));
+                log.Debug(ex);
+
+                MessageBox.Show(ex.Message, "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        /// <summary>
+        /// 地図を隠す
+        /// </summary>
+        private void btnMapHide_Click(object sender, EventArgs e)
+        {
+            pnlMap.Visible = false;
+            webMapControl.Visible = false;
+        }
+
+        /// <summary>
+        /// 地図を表示する
+        /// </summary>
+        private void btnMapShow_Click(object sender, EventArgs e)
+        {
+            pnlMap.Visible = true;
+            webMapControl.Visible = true;
+        }
+
+        /// <summary>
+        /// 走行記録の選択（選択の処理が終わってから、表示中と違うトリップを読込む）
+        /// </summary>
+        private void dgvRec_CurrentCellChanged(object sender, EventArgs e)
+        {
+            if (!isLoading && !isSelectRowChanging && cardData != null && dgvRec.CurrentRow != null)
+            {
+                BeginInvoke((Action)(() => SelectRowByUser(dgvRec, () =>
+                {
+                    int index = dgvRec.CurrentRow.Index;
+                    if (playMoviePanel.PlayType != CommonConst.PlayType.Movie || playMoviePanel.CurrentChapterData == null
+                        || cardData.TripList.IndexOf(playMoviePanel.CurrentChapterData.Parent) != index)
+                    {
+                        ChangeRecSelectRow(index, 0);
+                    }
+                })));
+            }
+        }
+
+        /// <summary>
+        /// チャプターの選択
+        /// </summary>
+        private void dgvChapter_CurrentCellChanged(object sender, EventArgs e)
+        {
+            if (!isLoading && !isSelectRowChanging && cardData != null && dgvChapter.CurrentRow != null)
+            {
+                BeginInvoke((Action)(() => SelectRowByUser(dgvChapter, () => notifyTabInfo("C", dgvChapter.CurrentRow.Index))));
+            }
+        }
+
+        /// <summary>
+        /// イベント記録の選択（選択の処理が終わってから、表示中と違うイベントを読込む）
+        /// </summary>
+        private void dgvEvent_CurrentCellChanged(object sender, EventArgs e)
+        {
+            if (!isLoading && !isSelectRowChanging && cardData != null && dgvEvent.CurrentRow != null)
+            {
+                BeginInvoke((Action)(() => SelectRowByUser(dgvEvent, () =>
+                {
+                    int index = dgvEvent.CurrentRow.Index;
+                    if (playMoviePanel.PlayType != CommonConst.PlayType.Event
+                        || ((DataRowView)dgvEvent.CurrentRow.DataBoundItem).Row[colEventMoveProtectInfo] != playMoviePanel.ProtectInfo)
+                    {
+                        ChangeEventSelectRow(index);
+                    }
+                })));
+            }
+        }
+
+        /// <summary>
+        /// 利用者が選んだ行の処理を、その時点でも読込み中でなく行がある場合に行う
+        /// </summary>
+        private void SelectRowByUser(DataGridView grid, Action change)
+        {
+            try
+            {
+                if (!isLoading && !isSelectRowChanging && cardData != null && grid.CurrentRow != null)
+                {
+                    change();
+                }
+            }
+            catch (Exception ex)
+            {
+                Loggers log = new Loggers();
+                log.Warn(string.Format("{0} 警告内容:{1}", Loggers.GetMethodName(), ex.Message));
+                log.Debug(ex);
+
+                MessageBox.Show(ex.Message, "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        /// <summary>
+        /// 再生位置の変更
+        /// </summary>
+        private void playMoviePanel_ValueChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                UpdateGraphs(true);
+                UpdateDateTimeLabel();
+                stopWatchDialog.CurrentSumFrameTimeSpan = playMoviePanel.Value;
+            }
+            catch (Exception ex)
+            {
+                Loggers log = new Loggers();
+                log.Warn(string.Format("{0} 警告内容:{1}", Loggers.GetMethodName(), ex.Message));
+                log.Debug(ex);
+            }
+        }
+
+        /// <summary>
+        /// 再生状態の変更
+        /// </summary>
+        private void playMoviePanel_PlayStatusChanged(object sender, EventArgs e)
+        {
+            try
+            {
+                UpdateTopButtons();
+                UpdateFormTitle();
+                UpdateDateTimeLabel();
+            }
+            catch (Exception ex)
+            {
+                Loggers log = new Loggers();
+                log.Warn(string.Format("{0} 警告内容:{1}", Loggers.GetMethodName(), ex.Message));
+                log.Debug(ex);
+            }
+        }
+
+        /// <summary>
+        /// 前のトリップ（イベント）
+        /// </summary>
+        private void playMoviePanel_PrevTripClick(object sender, EventArgs e)
+        {
+            SelectNeighbourRow(-1);
+        }
+
+        /// <summary>
+        /// 次のトリップ（イベント）
+        /// </summary>
+        private void playMoviePanel_NextTripClick(object sender, EventArgs e)
+        {
+            SelectNeighbourRow(1);
+        }
+
+        /// <summary>
+        /// 再生中の種類の一覧で、隣の行を選択する
+        /// </summary>
+        /// <param name="step">-1:前、1:次</param>
+        private void SelectNeighbourRow(int step)
+        {
+            try
+            {
+                if (playMoviePanel.PlayType == CommonConst.PlayType.Movie)
+                {
+                    if (dgvRec.CurrentRow != null)
+                    {
+                        ChangeRecSelectRow(dgvRec.CurrentRow.Index + step, 0);
+                    }
+                }
+                else if (dgvEvent.CurrentRow != null)
+                {
+                    ChangeEventSelectRow(dgvEvent.CurrentRow.Index + step);
+                }
+            }
+            catch (Exception ex)
+            {
+                Loggers log = new Loggers();
+                log.Warn(string.Format("{0} 警告内容:{1}", Loggers.GetMethodName(), ex.Message));
+                log.Debug(ex);
+
+                MessageBox.Show(ex.Message, "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            }
+        }
+
+        /// <summary>
+        /// 動画ファイルが見つからない
+        /// </summary>
+        private void playMoviePanel_PlayMoveNotFound(object sender, EventArgs e)
+        {
+            MessageBox.Show("ファイルが見つかりません。", "警告", MessageBoxButtons.OK, MessageBoxIcon.Warning);
+            playMoviePanel.ClearContents(false);
+        }
+
+        /// <summary>
+        /// 動画の記録データのバージョンがこのアプリで読めるか。記録データが読めない場合はfalse
+        /// </summary>
+        private bool CheckFileVersion(ChapterData chapterData)
+        {
+            DataLibrary.Pictures.Types.PictureData pictureData = chapterData.GetPictureData(true);
+            return pictureData != null && pictureData.FileVersionMajor <= AppUtil.FileVersionMajor;
+        }
+
+        /// <summary>
+        /// いずれかのチャプターの記録データがこのアプリで読めるか
+        /// </summary>
+        private bool CheckFileVersion(List<ChapterData> chapterDataList)
+        {
+            foreach (ChapterData chapterData in chapterDataList)
+            {
+                if (CheckFileVersion(chapterData))
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// 静止画に入れる字幕（選んだ項目ごとに、空白2つに続けて「見出し：値」）
+        /// </summary>
+        private string GetSubtitlesText(DataLibrary.Pictures.Types.VideoFrame frame, bool datetime, bool speed, bool acceleration, bool point)
+        {
+            if (frame == null)
+            {
+                return string.Empty;
+            }
+            var text = new System.Text.StringBuilder();
+            if (datetime)
+            {
+                text.Append("  日時：" + frame.Time.ToString("yyyy/MM/dd HH:mm:ss"));
+            }
+            if (speed)
+            {
+                text.Append(string.Format("  速度：{0:0}km/h", frame.Speed));
+            }
+            if (acceleration)
+            {
+                text.Append(string.Format("  加速度：前後{0:0.00}G 左右{1:0.00}G", frame.GX, frame.GY));
+            }
+            if (point)
+            {
+                if (frame.Longitude != 0 || frame.Latitude != 0)
+                {
+                    DataLibrary.MemoryCard.Location location = DataLibrary.MemoryCard.MemoryCardUtil.ConvStringCoordJ2W(frame.PosWest, frame.Longitude / 100, frame.PosSouth, frame.Latitude / 100);
+                    text.Append(string.Format("  緯度：{0:0.000000}  経度：{1:0.000000}", KmlUtil.ConvS2D(location.Latitude, 6), KmlUtil.ConvS2D(location.Longitude, 6)));
+                }
+                else
+                {
+                    text.Append("  緯度：---  経度：---");
+                }
+            }
+            return text.ToString();
         }
     }
 }

@@ -15,11 +15,16 @@ namespace SportsDriveRecorder.Tests
         public const double Lat = 35.681236, Lng = 139.767125;
         private static string baseMovie;
 
+        /// <summary>カードのルート</summary>
+        public string Root { get; }
+
+        /// <summary>動画と管理ファイルのフォルダ（ルート/MOVIE）</summary>
         public string Dir { get; }
 
         public CardBuilder()
         {
-            Dir = Path.Combine(Path.GetTempPath(), "sdr-test-" + Guid.NewGuid().ToString("N"));
+            Root = Path.Combine(Path.GetTempPath(), "sdr-test-" + Guid.NewGuid().ToString("N"));
+            Dir = Path.Combine(Root, Const.CommonConst.DIR_PATH_CARD_SUBDIR);
             Directory.CreateDirectory(Dir);
         }
 
@@ -111,6 +116,9 @@ namespace SportsDriveRecorder.Tests
             return path;
         }
 
+        /// <summary>トリップ A のチャプター1（PC の動画として開く）</summary>
+        public string TripFile() => Path.Combine(Dir, IndexName("TRIPAAA_M", 1));
+
         /// <summary>MVREC.VREC（64バイトのヘッダ＋80バイトの記録）</summary>
         public void Vrec(params byte[][] records)
         {
@@ -140,15 +148,15 @@ namespace SportsDriveRecorder.Tests
         /// 標準のカード：トリップ A（3チャプター 1..3）、トリップ A の番号飛び（5）、トリップ B（1チャプター）、
         /// VREC はトリップ A の記録、イベントはトリップ A のチャプター1の2.9秒目（SW）とチャプター3の1秒目（G）
         /// </summary>
-        public static CardBuilder Standard()
+        public static CardBuilder Standard(byte terminal = 0x00)
         {
             var c = new CardBuilder();
             for (int i = 0; i < 3; i++)
             {
-                c.Movie("TRIPAAA_M", i + 1, 100000u + (uint)(i * 3000), Start.AddSeconds(i * 3));
+                c.Movie("TRIPAAA_M", i + 1, 100000u + (uint)(i * 3000), Start.AddSeconds(i * 3), terminal);
             }
             c.Movie("TRIPAAA_M", 5, 200000u, Start.AddMinutes(10));
-            c.Movie("TRIPBBB_M", 1, 300000u, Start.AddMinutes(-30));
+            c.Movie("TRIPBBB_M", 1, 300000u, Start.AddMinutes(-30), terminal);
             c.Vrec(Record(0x17, Start, Lat, Lng, 40, 0, 100000, IndexName("TRIPAAA", 1)),
                    Record(0x17, Start.AddSeconds(3), Lat, Lng, 40, 0, 103000, IndexName("TRIPAAA", 2)));
             c.Prct(Event(Start.AddSeconds(7), Lat, Lng, 107000, IndexName("TRIPAAA", 3)),

@@ -26,6 +26,16 @@ namespace SportsDriveRecorder.Tests
             throw new MissingFieldException(name);
         }
 
+        /// <summary>ms ミリ秒の間、メッセージを処理する</summary>
+        public static void Pump(int ms)
+        {
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            while (clock.ElapsedMilliseconds < ms)
+            {
+                Application.DoEvents();
+            }
+        }
+
         public static object Call(object target, string name, params object[] args)
         {
             MethodInfo m = target.GetType().GetMethods(Flags).First(x => x.Name == name && x.GetParameters().Length == args.Length);
@@ -40,19 +50,29 @@ namespace SportsDriveRecorder.Tests
         }
 
         /// <summary>
-        /// action の間に開いたメッセージボックスを answer で閉じ、その見出しを返す
+        /// action の間に開いたメッセージボックスを answer で閉じ、その見出しを返す。
+        /// それ以外のダイアログは onDialog に渡す
         /// </summary>
-        public static List<string> AnswerMessageBoxes(DialogResult answer, Action action)
+        public static List<string> AnswerMessageBoxes(DialogResult answer, Action action, Action<Form> onDialog = null)
         {
             var captions = new List<string>();
+            var handled = new HashSet<Form>();
             using (var timer = new Timer { Interval = 50 })
             {
                 timer.Tick += (s, e) =>
                 {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name.Contains("MessageBox")).ToList())
+                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => (f.Modal || f.GetType().Name.Contains("MessageBox")) && !handled.Contains(f)).ToList())
                     {
-                        captions.Add(form.Text);
-                        form.DialogResult = answer;
+                        handled.Add(form);
+                        if (form.GetType().Name.Contains("MessageBox"))
+                        {
+                            captions.Add(form.Text);
+                            form.DialogResult = answer;
+                        }
+                        else if (onDialog != null)
+                        {
+                            onDialog(form);
+                        }
                     }
                 };
                 timer.Start();

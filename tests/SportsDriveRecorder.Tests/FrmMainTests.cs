@@ -1,0 +1,310 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using MapRenderer;
+using SportsDriveRecorder.Const;
+using SportsDriveRecorder.Dialogs;
+using SportsDriveRecorder.Types;
+using Xunit;
+
+namespace SportsDriveRecorder.Tests
+{
+    public class FrmMainTests
+    {
+        /// <summary>メイン画面を表示して action を実行し、閉じる</summary>
+        private static void WithMain(Action<frmMain> action)
+        {
+            var main = new frmMain();
+            try
+            {
+                main.Show();
+                Ui.Pump(100);
+                action(main);
+            }
+            finally
+            {
+                main.Close();
+                main.Dispose();
+            }
+        }
+
+        private static T C<T>(frmMain main, string name) => Ui.Get<T>(main, name);
+        private static PlayMoviePanel Player(frmMain main) => C<PlayMoviePanel>(main, "playMoviePanel");
+
+        /// <summary>利用者が行を選んだときと同じく、現在のセルを移して処理させる</summary>
+        private static void Select(DataGridView grid, int row)
+        {
+            grid.CurrentCell = grid.Rows[row].Cells[0];
+            Ui.Pump(100);
+        }
+
+        [Fact]
+        public void StartsEmptyWithOnlyOpenAndSettingsEnabled()
+        {
+            WithMain(main =>
+            {
+                Assert.Equal(CommonConst.FMT_FORM_TITLE_DEFAULT, main.Text);
+                Assert.Equal(CommonConst.DATETIME_LABEL_NODATA, C<Label>(main, "lblDateTime").Text);
+                Assert.Equal(CommonConst.PlayStatus.NoData, Player(main).PlayStatus);
+                var enabled = new[] { "btnOpenFile", "btnSetting", "btnSave", "btnSnapShot", "btnStopWatch", "btnFullScreen", "btnCut", "btnZoom" }
+                    .Where(n => C<Control>(main, n).Enabled);
+                Assert.Equal(new[] { "btnOpenFile", "btnSetting" }, enabled);
+            });
+        }
+
+        [Fact]
+        public void ReadFileFillsTablesMapAndStartsTheFirstTrip()
+        {
+            var card = CardBuilder.Standard();
+            WithMain(main =>
+            {
+                Assert.True(main.ReadFile(card.Dir));
+                Assert.Equal(3, C<DataTable>(main, "tblRec").Rows.Count);
+                Assert.Equal(2, C<DataTable>(main, "tblEvent").Rows.Count);
+                Assert.Equal(1, C<DataTable>(main, "tblChapter").Rows.Count);
+                var view = Ui.Get<MapView>(C<WebMapControl>(main, "webMapControl"), "mapView");
+                Assert.Equal(new[] { "C0", "C1", "C2", "C3", "C4", "E0", "E1" }, view.Markers.Select(m => m.Id).OrderBy(id => id));
+                Assert.NotNull(view.Car);
+                Assert.Equal(30, view.Route.Count);
+
+                var player = Player(main);
+                Assert.Equal(CommonConst.PlayStatus.Opened, player.PlayStatus);
+                Assert.Equal("TRIPBBB_M", player.CurrentChapterData.Parent.TripName);
+                Assert.Equal(string.Format(CommonConst.FMT_FORM_TITLE_MOVIE, player.CurrentChapterData.PathMp4), main.Text);
+                Assert.Equal("2024.05.01 08:30:00", C<Label>(main, "lblDateTime").Text);
+                Assert.True(C<Button>(main, "btnSnapShot").Enabled);
+                Assert.Equal(CommonConst.DispMode.AllInOne, C<CommonConst.DispMode>(main, "dispMode"));
+            });
+        }
+
+        [Fact]
+        public void SelectingTripChapterAndEventRowsLoadsThePlayer()
+        {
+            var card = CardBuilder.Standard();
+            WithMain(main =>
+            {
+                main.ReadFile(card.Dir);
+                var player = Player(main);
+                var dgvRec = C<DataGridView>(main, "dgvRec");
+                Select(dgvRec, 1);
+                Assert.Equal(3, C<DataTable>(main, "tblChapter").Rows.Count);
+                Assert.Equal(3, player.ChapterDataList.Count);
+                Assert.True(player.IsPrevTrip);
+                Assert.True(player.IsNextTrip);
+                Assert.Equal(90, Ui.Get<List<KeyValuePair<int, DataLibrary.Pictures.Types.VideoFrame>>>(C<LineChart>(main, "lineChart"), "points").Count);
+
+                var dgvChapter = C<DataGridView>(main, "dgvChapter");
+                Select(dgvChapter, 2);
+                Assert.Equal(6000, player.Value);
+                Assert.Same(player.ChapterDataList[2], player.CurrentChapterData);
+
+                C<TabControl>(main, "tabControl").SelectedTab = C<TabPage>(main, "tabEvent");
+                var dgvEvent = C<DataGridView>(main, "dgvEvent");
+                Select(dgvEvent, 1);
+                Assert.Equal(CommonConst.PlayType.Event, player.PlayType);
+                Assert.Equal(0, player.Value);
+                var view = Ui.Get<MapView>(C<WebMapControl>(main, "webMapControl"), "mapView");
+                Assert.Equal(90, view.Route.Count);
+                Assert.StartsWith(string.Format(CommonConst.FMT_FORM_TITLE_EVENT, ""), main.Text);
+            });
+        }
+
+        [Fact]
+        public void SwitchingTripsAsksBeforeLapsAreErased()
+        {
+            var card = CardBuilder.Standard();
+            WithMain(main =>
+            {
+                main.ReadFile(card.Dir);
+                var watch = C<StopWatchForm>(main, "stopWatchDialog");
+                Ui.Call(watch, "btnStart_Click", watch, EventArgs.Empty);
+                var dgvRec = C<DataGridView>(main, "dgvRec");
+
+                var captions = Ui.AnswerMessageBoxes(DialogResult.Cancel, () => Select(dgvRec, 1));
+                Assert.Equal(new[] { "確認" }, captions);
+                Assert.Equal(StopWatchStatus.Start, watch.Status);
+                Assert.Equal(0, dgvRec.CurrentRow.Index);
+                Assert.Equal("TRIPBBB_M", Player(main).CurrentChapterData.Parent.TripName);
+
+                Ui.AnswerMessageBoxes(DialogResult.OK, () => Select(dgvRec, 2));
+                Assert.Equal(StopWatchStatus.Ready, watch.Status);
+                Assert.Equal(5, Player(main).CurrentChapterData.Oiban);
+            });
+        }
+
+        [Fact]
+        public void PlayerStatusDrivesButtonsAndCloseFileEmptiesEverything()
+        {
+            var card = CardBuilder.Standard();
+            WithMain(main =>
+            {
+                main.ReadFile(card.Dir);
+                var player = Player(main);
+                player.Play();
+                Ui.Pump(300);
+                Assert.True(C<Button>(main, "btnStopWatch").Enabled);
+                Assert.NotEqual(CommonConst.DATETIME_LABEL_NODATA, C<Label>(main, "lblDateTime").Text);
+                Assert.InRange(C<SpeedMeter>(main, "sMeterDigital").Speed.Value, 41, 45);
+
+                main.CloseFile();
+                Assert.Equal(CommonConst.PlayStatus.NoData, player.PlayStatus);
+                Assert.Equal(0, C<DataTable>(main, "tblRec").Rows.Count);
+                Assert.Equal(0, C<DataTable>(main, "tblEvent").Rows.Count);
+                Assert.Equal(CommonConst.DATETIME_LABEL_NODATA, C<Label>(main, "lblDateTime").Text);
+                Assert.False(C<Button>(main, "btnSnapShot").Enabled);
+                Assert.Empty(Ui.Get<MapView>(C<WebMapControl>(main, "webMapControl"), "mapView").Markers);
+            });
+        }
+
+        [Fact]
+        public void SnapshotIsAJpegWithTheSubtitle()
+        {
+            var card = CardBuilder.Standard();
+            WithMain(main =>
+            {
+                main.ReadFile(card.Dir);
+                string path = Path.Combine(card.Root, "snap.jpg");
+                Ui.Call(main, "SavePictureCapture", path, true, true, true, true);
+                using (var image = new Bitmap(path))
+                {
+                    Assert.Equal(new Size(160, 120), image.Size);
+                    bool bright = false;
+                    for (int x = 0; x < image.Width && !bright; x++)
+                        for (int y = image.Height / 2; y < image.Height && !bright; y++)
+                            bright = image.GetPixel(x, y).GetBrightness() > 0.8f;
+                    Assert.True(bright);
+                }
+                string subtitle = (string)Ui.Call(main, "GetSubtitlesText", Player(main).CurrentPictureData.Video.GetCameraFrames(0, 0, true), true, true, false, true);
+                Assert.Equal("  日時：2024/05/01 08:30:00  速度：40km/h  緯度：35.681111  経度：139.766944", subtitle);
+            });
+        }
+
+        [Fact]
+        public void OpenFileTakesACardAndRefusesAnUnknownExtension()
+        {
+            var card = CardBuilder.Standard();
+            WithMain(main =>
+            {
+                Action<Form> chooseCard = form =>
+                {
+                    Ui.Get<TextBox>(form, "txtCard").Text = card.Root;
+                    Ui.Get<RadioButton>(form, "rdoCard").Checked = true;
+                    Ui.Call(form, "btnOk_Click", form, EventArgs.Empty);
+                };
+                var captions = Ui.AnswerMessageBoxes(DialogResult.OK, () => Ui.Call(main, "OpenFile"), chooseCard);
+                Assert.Empty(captions);
+                Assert.Equal(CommonConst.PlayStatus.Playing, Player(main).PlayStatus);
+                Assert.Equal(card.Root, Properties.Settings.Default.pathDirCard);
+                Assert.True(C<Button>(main, "btnSave").Enabled);
+
+                Action<Form> choosePc = form =>
+                {
+                    Ui.Get<TextBox>(form, "txtPC").Text = Path.Combine(card.Root, "movie.avi");
+                    Ui.Get<RadioButton>(form, "rdoPC").Checked = true;
+                    Ui.Call(form, "btnOk_Click", form, EventArgs.Empty);
+                };
+                captions = Ui.AnswerMessageBoxes(DialogResult.OK, () => Ui.Call(main, "OpenFile"), choosePc);
+                Assert.Equal(new[] { "警告" }, captions);
+                Assert.Equal(CommonConst.PlayStatus.NoData, Player(main).PlayStatus);
+
+                Action<Form> emptyFolder = form =>
+                {
+                    Ui.Get<TextBox>(form, "txtCard").Text = new CardBuilder().Root;
+                    Ui.Call(form, "btnOk_Click", form, EventArgs.Empty);
+                };
+                captions = Ui.AnswerMessageBoxes(DialogResult.OK, () => Ui.Call(main, "OpenFile"), emptyFolder);
+                Assert.Equal(new[] { "警告" }, captions);
+            });
+        }
+
+        [Fact]
+        public void APcMovieOpensAsOneTripAndASeparateCardSwitchesTheLayout()
+        {
+            var card = CardBuilder.Standard(0x10);
+            WithMain(main =>
+            {
+                Assert.True(main.ReadFile(card.TripFile()));
+                Assert.Equal(1, C<DataTable>(main, "tblRec").Rows.Count);
+                Assert.Equal(CommonConst.DispMode.Separate, C<CommonConst.DispMode>(main, "dispMode"));
+                Assert.True(C<Button>(main, "btnGoogleEarth").Visible);
+            });
+        }
+
+        [Fact]
+        public void MapPopsOutAndBackAndHidesAndShows()
+        {
+            WithMain(main =>
+            {
+                var pnlMapMain = C<Panel>(main, "pnlMapMain");
+                Ui.Call(main, "btnMapPopup_Click", main, EventArgs.Empty);
+                var popup = C<CustomDialog>(main, "webMapForm");
+                Assert.Same(popup, pnlMapMain.Parent);
+                Assert.True(popup.Visible, "popup shown");
+                Ui.Call(main, "btnMapPopup_Click", main, EventArgs.Empty);
+                Assert.Same(C<Panel>(main, "pnlMap"), pnlMapMain.Parent);
+                Assert.False(popup.Visible);
+
+                Ui.Call(main, "btnMapHide_Click", main, EventArgs.Empty);
+                Assert.True(C<Panel>(main, "pnlMapButton").Visible, "map button shown");
+                Ui.Call(main, "btnMapShow_Click", main, EventArgs.Empty);
+                Assert.False(C<Panel>(main, "pnlMapButton").Visible);
+                Assert.True(C<bool>(main, "isMapVisible"), "map visible");
+            });
+        }
+
+        [Fact]
+        public void SpeedAndCircleTogglesAreKeptInTheSettings()
+        {
+            WithMain(main =>
+            {
+                C<CheckBox>(main, "btnSpeed").Checked = false;
+                Assert.False(C<Panel>(main, "pnlSpeed").Visible);
+                Assert.False(Properties.Settings.Default.dispSpeed);
+                C<CheckBox>(main, "btnSpeed").Checked = true;
+                C<CheckBox>(main, "btnCircleChart").Checked = false;
+                Assert.False(Properties.Settings.Default.dispCircleChart);
+                C<CheckBox>(main, "btnCircleChart").Checked = true;
+                Assert.True(Properties.Settings.Default.dispCircleChart);
+            });
+        }
+
+        [Fact]
+        public void ThumbnailsAreMadeInTheBackground()
+        {
+            var card = CardBuilder.Standard();
+            WithMain(main =>
+            {
+                main.ReadFile(card.Dir);
+                var rows = C<DataTable>(main, "tblRec").Rows;
+                var clock = System.Diagnostics.Stopwatch.StartNew();
+                while (clock.ElapsedMilliseconds < 30000 && !rows.Cast<DataRow>().All(r => r["Thumb"] is Image))
+                {
+                    Ui.Pump(100);
+                }
+                Assert.All(rows.Cast<DataRow>(), r => Assert.IsAssignableFrom<Image>(r["Thumb"]));
+            });
+        }
+
+        [Fact]
+        public void SettingsButtonOpensTheDialogOfTheRecorderType()
+        {
+            var card = CardBuilder.Standard(0x10);
+            WithMain(main =>
+            {
+                main.ReadFile(card.Dir);
+                Properties.Settings.Default.pathDirCard = card.Root;
+                Type shown = null;
+                Ui.AnswerMessageBoxes(DialogResult.OK, () => Ui.Call(main, "btnSetting_Click", main, EventArgs.Empty), form =>
+                {
+                    shown = form.GetType();
+                    form.DialogResult = DialogResult.Cancel;
+                });
+                Assert.Equal(typeof(ConfigSeparateDialog), shown);
+            });
+        }
+    }
+}
