@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DataLibrary.Pictures.Types;
 using SportsDriveRecorder.Types;
+using SportsDriveRecorder.Util;
 
 namespace SportsDriveRecorder
 {
@@ -60,24 +61,8 @@ namespace SportsDriveRecorder
         /// </summary>
         private void AddFrames(List<ChapterData> chapters, int start, int end)
         {
-            int offset = 0;
-            foreach (ChapterData chapter in chapters)
-            {
-                PictureData pictureData = chapter.GetPictureData(true);
-                if (pictureData != null)
-                {
-                    foreach (var pair in pictureData.Video.GetCameraFrames(0))
-                    {
-                        int sum = offset + pair.Key;
-                        if (sum >= start && sum <= end && pair.Value.Ex.IsFrameEnable)
-                        {
-                            points.Add(new KeyValuePair<int, VideoFrame>(sum, pair.Value));
-                        }
-                    }
-                }
-                offset += chapter.FrameTimeSpan;
-            }
-            rangeEnd = System.Math.Min(end, offset);
+            points.AddRange(PictureDataUtil.GetSumFrames(chapters, start, end));
+            rangeEnd = System.Math.Min(end, PictureDataUtil.GetTotalFrameTimeSpan(chapters));
         }
 
         /// <summary>

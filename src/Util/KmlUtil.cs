@@ -40,25 +40,7 @@ namespace SportsDriveRecorder.Util
             {
                 return null;
             }
-            var frames = new List<VideoFrame>();
-            int offset = 0;
-            foreach (ChapterData chapter in chapters)
-            {
-                PictureData pictureData = chapter.GetPictureData(true);
-                if (pictureData != null)
-                {
-                    foreach (var pair in pictureData.Video.GetCameraFrames(0))
-                    {
-                        int sum = offset + pair.Key;
-                        if (sum >= startSumFrameTimeSpan && sum <= endSumFrameTimeSpan && pair.Value.Ex.IsFrameEnable)
-                        {
-                            frames.Add(pair.Value);
-                        }
-                    }
-                }
-                offset += chapter.FrameTimeSpan;
-            }
-            return frames.ToArray();
+            return PictureDataUtil.GetSumFrames(chapters, startSumFrameTimeSpan, endSumFrameTimeSpan).Select(pair => pair.Value).ToArray();
         }
     }
 }

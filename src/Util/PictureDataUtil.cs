@@ -49,6 +49,32 @@ namespace SportsDriveRecorder.Util
         }
 
         /// <summary>
+        /// 積算した時間の範囲にある有効なフレームを、積算した時間とともに時間順で取得する
+        /// </summary>
+        public static List<KeyValuePair<int, VideoFrame>> GetSumFrames(List<ChapterData> chapters, int startSumFrameTimeSpan, int endSumFrameTimeSpan)
+        {
+            var frames = new List<KeyValuePair<int, VideoFrame>>();
+            int offset = 0;
+            foreach (ChapterData chapter in chapters)
+            {
+                PictureData pictureData = chapter.GetPictureData(true);
+                if (pictureData != null)
+                {
+                    foreach (var pair in pictureData.Video.GetCameraFrames(0))
+                    {
+                        int sum = offset + pair.Key;
+                        if (sum >= startSumFrameTimeSpan && sum <= endSumFrameTimeSpan && pair.Value.Ex.IsFrameEnable)
+                        {
+                            frames.Add(new KeyValuePair<int, VideoFrame>(sum, pair.Value));
+                        }
+                    }
+                }
+                offset += chapter.FrameTimeSpan;
+            }
+            return frames;
+        }
+
+        /// <summary>
         /// チャプター内の時間に当たるフレームの、動画上の時刻（ミリ秒）
         /// </summary>
         public static long GetMovieTimeStamp(PictureData pictureData, int frameTimeSpan)

@@ -97,6 +97,13 @@ namespace SportsDriveRecorder.Tests
                 Assert.True(player.IsNextTrip);
                 Assert.Equal(90, Ui.Get<List<KeyValuePair<int, DataLibrary.Pictures.Types.VideoFrame>>>(C<LineChart>(main, "lineChart"), "points").Count);
 
+                Ui.Call(player, "btnNextTrip_Click", player, EventArgs.Empty);
+                Assert.Equal(2, dgvRec.CurrentRow.Index);
+                Assert.Equal(5, player.CurrentChapterData.Oiban);
+                Assert.False(player.IsNextTrip);
+                Ui.Call(player, "btnPrevTrip_Click", player, EventArgs.Empty);
+                Assert.Equal(3, player.ChapterDataList.Count);
+
                 var dgvChapter = C<DataGridView>(main, "dgvChapter");
                 Select(dgvChapter, 2);
                 Assert.Equal(6000, player.Value);
@@ -184,7 +191,7 @@ namespace SportsDriveRecorder.Tests
         }
 
         [Fact]
-        public void OpenFileTakesACardAndRefusesAnUnknownExtension()
+        public void OpenFileTakesACardOrABackupAndRefusesAnUnknownExtension()
         {
             var card = CardBuilder.Standard();
             WithMain(main =>
@@ -210,6 +217,17 @@ namespace SportsDriveRecorder.Tests
                 captions = Ui.AnswerMessageBoxes(DialogResult.OK, () => Ui.Call(main, "OpenFile"), choosePc);
                 Assert.Equal(new[] { "警告" }, captions);
                 Assert.Equal(CommonConst.PlayStatus.NoData, Player(main).PlayStatus);
+
+                Action<Form> chooseBackup = form =>
+                {
+                    Ui.Get<TextBox>(form, "txtBackup").Text = card.Root;
+                    Ui.Get<ListBox>(form, "lstBackup").SelectedIndex = 0;
+                    Ui.Call(form, "btnOk_Click", form, EventArgs.Empty);
+                };
+                captions = Ui.AnswerMessageBoxes(DialogResult.OK, () => Ui.Call(main, "OpenFile"), chooseBackup);
+                Assert.Empty(captions);
+                Assert.Equal(3, C<DataTable>(main, "tblRec").Rows.Count);
+                Assert.False(C<Button>(main, "btnSave").Enabled);
 
                 Action<Form> emptyFolder = form =>
                 {
