@@ -154,13 +154,8 @@ namespace SportsDriveRecorder
                     return;
                 }
                 int target = Math.Max(rangeStart, Math.Min(value, rangeEnd));
-                int index = 0;
-                int chapterStart = 0;
-                while (index < chapterDataList.Count - 1 && target >= chapterStart + chapterDataList[index].FrameTimeSpan)
-                {
-                    chapterStart += chapterDataList[index].FrameTimeSpan;
-                    index++;
-                }
+                int chapterStart;
+                int index = PictureDataUtil.GetChapterIndex(chapterDataList, target, out chapterStart);
                 if ((filter == null || index != chapterIndex) && !LoadChapter(index))
                 {
                     return;

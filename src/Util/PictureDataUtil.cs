@@ -14,17 +14,29 @@ namespace SportsDriveRecorder.Util
         /// </summary>
         public static VideoFrame GetCameraFrame(List<ChapterData> chapters, int sumFrameTimeSpan)
         {
-            int rest = sumFrameTimeSpan;
-            for (int i = 0; i < chapters.Count; i++)
+            if (chapters.Count == 0)
             {
-                int span = chapters[i].FrameTimeSpan;
-                if (rest < span || i == chapters.Count - 1)
-                {
-                    return chapters[i].GetPictureData(true).Video.GetCameraFrames(0, rest, true);
-                }
-                rest -= span;
+                return null;
             }
-            return null;
+            int chapterStart;
+            int index = GetChapterIndex(chapters, sumFrameTimeSpan, out chapterStart);
+            return chapters[index].GetPictureData(true).Video.GetCameraFrames(0, sumFrameTimeSpan - chapterStart, true);
+        }
+
+        /// <summary>
+        /// 積算した時間を含むチャプターの番号（最後を超える場合は最後のチャプター）
+        /// </summary>
+        /// <param name="chapterStart">そのチャプターの先頭の積算した時間</param>
+        public static int GetChapterIndex(List<ChapterData> chapters, int sumFrameTimeSpan, out int chapterStart)
+        {
+            int index = 0;
+            chapterStart = 0;
+            while (index < chapters.Count - 1 && sumFrameTimeSpan >= chapterStart + chapters[index].FrameTimeSpan)
+            {
+                chapterStart += chapters[index].FrameTimeSpan;
+                index++;
+            }
+            return index;
         }
 
         /// <summary>
