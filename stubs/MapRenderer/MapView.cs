@@ -30,13 +30,7 @@ namespace MapRenderer
         private string carText;
         private bool carIsGps;
 
-        /// <summary>Raised once the view can draw.</summary>
-        public event EventHandler Ready;
-
         public bool IsReady { get; private set; }
-        public double CenterLat { get { return centerLat; } }
-        public double CenterLng { get { return centerLng; } }
-        public int Zoom { get { return zoom; } }
 
         /// <summary>Route points as (longitude, latitude).</summary>
         public IList<PointF> Route { get { return route.AsReadOnly(); } }
@@ -83,7 +77,6 @@ namespace MapRenderer
         {
             base.OnHandleCreated(e);
             IsReady = true;
-            Ready?.Invoke(this, EventArgs.Empty);
         }
 
         /// <summary>Web-Mercator pixel position relative to the control's center.</summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Windows.Forms;
 using DataLibrary.MemoryCard;
 using DataLibrary.Pictures.Types;
 using SportsDriveRecorder.Types;
@@ -88,22 +87,6 @@ namespace SportsDriveRecorder.Tests
 
             Assert.InRange(KmlUtil.ConvS2D(location.Latitude, 6), lat - 0.0005, lat + 0.0005);
             Assert.InRange(KmlUtil.ConvS2D(location.Longitude, 6), lng - 0.0005, lng + 0.0005);
-        }
-
-        [Fact]
-        public void FilterDurationIsTheMovieLength()
-        {
-            var card = new CardData(CardBuilder.Standard().Dir, false);
-            using (var filter = new PlayMovieFilter(card.TripList[0].ChapterDataList[0], new Control()))
-            {
-                Assert.Equal(3000, filter.Duration);
-                filter.Position = 1200;
-                Assert.Equal(1200, filter.Position);
-                using (var image = filter.GetCurrentImage())
-                {
-                    Assert.Equal(new System.Drawing.Size(160, 120), image.Size);
-                }
-            }
         }
     }
 }

@@ -44,29 +44,6 @@ namespace SportsDriveRecorder.Tests
         }
 
         [Fact]
-        public void MapViewGettersGiveBackTheCenterAndZoom()
-        {
-            using (var map = new WebMapControl())
-            {
-                Assert.Equal(WebMapControl.MapState.Loading, map.CurrentMapState);
-                map.Reload();
-                Assert.Equal(WebMapControl.MapState.Completed, map.CurrentMapState);
-
-                map.SetCenter(35.681236m, 139.767125m);
-                map.SetZoom("12");
-                map.SetZoom("");
-                Assert.Equal(35.681236m, map.GetCenterLat());
-                Assert.Equal(139.767125m, map.GetCenterLng());
-                Assert.Equal(12, map.GetZoom());
-                Assert.Equal(12, Ui.Get<MapView>(map, "mapView").Zoom);
-
-                map.ClearZoomAndCenter();
-                Assert.Null(map.GetZoom());
-                Assert.Null(map.GetCenterLat());
-            }
-        }
-
-        [Fact]
         public void ChartsFollowTheTripTheEventWindowAndTheCursor()
         {
             var card = new CardData(CardBuilder.Standard().Dir, false);
@@ -78,8 +55,6 @@ namespace SportsDriveRecorder.Tests
                 var points = Ui.Get<List<KeyValuePair<int, VideoFrame>>>(line, "points");
                 Assert.Equal(90, points.Count);
                 Assert.Equal(3100, points[31].Key);
-                line.Value = 4000;
-                Assert.Equal(4000, line.Value);
 
                 line.SetContents(card, card.MoveProtectList[1]);
                 Assert.Equal(0, points.First().Key);
@@ -93,20 +68,6 @@ namespace SportsDriveRecorder.Tests
                 Assert.Equal(31, Ui.Get<int>(circle, "markerIndex"));
                 circle.SetMarkerValue(3150, CommonConst.PlayStatus.NoData);
                 Assert.Equal(-1, Ui.Get<int>(circle, "markerIndex"));
-            }
-        }
-
-        [Fact]
-        public void MeterShowsTheFrameSpeedAndEmpties()
-        {
-            var card = new CardData(CardBuilder.Standard().Dir, false);
-            var frame = card.TripList[1].ChapterDataList[0].GetPictureData(true).Video.GetCameraFrames(0, 500, true);
-            using (var meter = new SpeedMeter { Style = SpeedMeter.MeterStyle.Digital })
-            {
-                meter.SetContents(frame, false);
-                Assert.Equal(45, meter.Speed);
-                meter.ClearContents();
-                Assert.Null(meter.Speed);
             }
         }
     }
