@@ -181,7 +181,7 @@ namespace SportsDriveRecorder
         #region メソッド
 
         /// <summary>
-        /// トリップのチャプターを読込み、指定位置に移動する
+        /// トリップのチャプターを読込み、指定位置に移動する（経路がトリップ全体を描けるよう、全チャプターの画像データを先に読込む）
         /// </summary>
         public void SetContents(CardData card, List<ChapterData> chapters, int startSumFrameTS)
         {
@@ -189,6 +189,7 @@ namespace SportsDriveRecorder
             cardData = card;
             PlayType = CommonConst.PlayType.Movie;
             ProtectInfo = null;
+            chapters.ForEach(chapter => chapter.GetPictureData(true));
             Open(chapters, 0, PictureDataUtil.GetTotalFrameTimeSpan(chapters), startSumFrameTS);
         }
 

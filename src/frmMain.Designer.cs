@@ -293,6 +293,7 @@ namespace SportsDriveRecorder
             this.lblDateTime.Dock = System.Windows.Forms.DockStyle.Right;
             this.lblDateTime.Font = new System.Drawing.Font("MS UI Gothic", 12F, System.Drawing.FontStyle.Bold);
             this.lblDateTime.Location = new System.Drawing.Point(1000, 0);
+            this.lblDateTime.Padding = new System.Windows.Forms.Padding(0, 0, 10, 0);
             this.lblDateTime.Size = new System.Drawing.Size(300, 40);
             this.lblDateTime.TabIndex = 20;
             this.lblDateTime.Text = "----.--.-- --:--:--";

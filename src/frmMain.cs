@@ -552,6 +552,8 @@ namespace SportsDriveRecorder
                 && (e.ColumnIndex >= 0) && (e.RowIndex >= 0)
                 && (dgvRec.Columns[e.ColumnIndex].DataPropertyName == colRecDateString.ColumnName))
             {
+                // 背景（選択中の行は選択色）を先に描き、その上にラベルを描く（Mono の PaintBackground は選択色を描かない）
+                e.Paint(e.ClipBounds, e.PaintParts & (DataGridViewPaintParts.Background | DataGridViewPaintParts.SelectionBackground));
                 // The row index is used directly against TripList, relying on the grid showing
                 // trips unsorted in list order.
                 string tripName = cardData.TripList[e.RowIndex].TripName;
@@ -587,11 +589,12 @@ namespace SportsDriveRecorder
                     }
                 }
 
-                // The background was already painted first, so everything else is painted without
-                // it, keeping the drawn label from being overpainted, then the event is
-                // effectively handled.
-                DataGridViewPaintParts parts = e.PaintParts & ~DataGridViewPaintParts.Background;
+                // The background and the selection color were painted first, so everything else is
+                // painted without them, keeping the drawn label from being overpainted, then the
+                // event is handled so the grid does not paint the cell again.
+                DataGridViewPaintParts parts = e.PaintParts & ~(DataGridViewPaintParts.Background | DataGridViewPaintParts.SelectionBackground);
                 e.Paint(e.ClipBounds, parts);
+                e.Handled = true;
             }
         }
 
@@ -611,6 +614,7 @@ namespace SportsDriveRecorder
                 && (e.ColumnIndex >= 0) && (e.RowIndex >= 0)
                 && (dgvChapter.Columns[e.ColumnIndex].DataPropertyName == colChapterDateString.ColumnName))
             {
+                e.Paint(e.ClipBounds, e.PaintParts & (DataGridViewPaintParts.Background | DataGridViewPaintParts.SelectionBackground));
                 // The chapter grid is bound to a DataView, so the chapter is read from the bound
                 // row rather than by index, which stays correct if rows are reordered.
                 DataRow row = ((DataRowView)dgvChapter.Rows[e.RowIndex].DataBoundItem).Row;
@@ -644,8 +648,9 @@ namespace SportsDriveRecorder
                     }
                 }
 
-                DataGridViewPaintParts parts = e.PaintParts & ~DataGridViewPaintParts.Background;
+                DataGridViewPaintParts parts = e.PaintParts & ~(DataGridViewPaintParts.Background | DataGridViewPaintParts.SelectionBackground);
                 e.Paint(e.ClipBounds, parts);
+                e.Handled = true;
             }
         }
 
@@ -665,6 +670,7 @@ namespace SportsDriveRecorder
                 && (e.ColumnIndex >= 0) && (e.RowIndex >= 0)
                 && (dgvEvent.Columns[e.ColumnIndex].DataPropertyName == colEventDateString.ColumnName))
             {
+                e.Paint(e.ClipBounds, e.PaintParts & (DataGridViewPaintParts.Background | DataGridViewPaintParts.SelectionBackground));
                 // As with chapters, the event info is taken from the bound row, not by index.
                 DataRow row = ((DataRowView)dgvEvent.Rows[e.RowIndex].DataBoundItem).Row;
                 MoveProtectInfo data = (MoveProtectInfo)row[colEventMoveProtectInfo.ColumnName];
@@ -733,8 +739,9 @@ namespace SportsDriveRecorder
                     }
                 }
 
-                DataGridViewPaintParts parts = e.PaintParts & ~DataGridViewPaintParts.Background;
+                DataGridViewPaintParts parts = e.PaintParts & ~(DataGridViewPaintParts.Background | DataGridViewPaintParts.SelectionBackground);
                 e.Paint(e.ClipBounds, parts);
+                e.Handled = true;
             }
         }
 
@@ -1469,23 +1476,17 @@ namespace SportsDriveRecorder
         }
 
         /// <summary>
-        /// 再生中の種類の一覧で、隣の行を選択する
+        /// 再生中の種類の一覧で、利用者が選んだときと同じく隣の行を選択する
         /// </summary>
         /// <param name="step">-1:前、1:次</param>
         private void SelectNeighbourRow(int step)
         {
             try
             {
-                if (playMoviePanel.PlayType == CommonConst.PlayType.Movie)
+                DataGridView grid = playMoviePanel.PlayType == CommonConst.PlayType.Movie ? dgvRec : dgvEvent;
+                if (grid.CurrentRow != null)
                 {
-                    if (dgvRec.CurrentRow != null)
-                    {
-                        ChangeRecSelectRow(dgvRec.CurrentRow.Index + step, 0);
-                    }
-                }
-                else if (dgvEvent.CurrentRow != null)
-                {
-                    ChangeEventSelectRow(dgvEvent.CurrentRow.Index + step);
+                    grid.CurrentCell = grid.Rows[grid.CurrentRow.Index + step].Cells[0];
                 }
             }
             catch (Exception ex)

@@ -31,14 +31,15 @@ namespace SportsDriveRecorder.Controls
         }
 
         /// <summary>
-        /// 直前に選択していた行を選択し直す
+        /// 直前に選択していた行を選択し直す（選択し直すと直前の行が変わるので、先に番号を取っておく）
         /// </summary>
         public void SelectBeforeRow()
         {
-            if (beforeRowIndex >= 0 && beforeRowIndex < Rows.Count)
+            int index = beforeRowIndex;
+            if (index >= 0 && index < Rows.Count)
             {
-                CurrentCell = Rows[beforeRowIndex].Cells[0];
-                Rows[beforeRowIndex].Selected = true;
+                CurrentCell = Rows[index].Cells[0];
+                Rows[index].Selected = true;
             }
         }
 

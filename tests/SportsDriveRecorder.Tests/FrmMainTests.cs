@@ -82,6 +82,24 @@ namespace SportsDriveRecorder.Tests
         }
 
         [Fact]
+        public void TheFirstTripsRouteIsWholeAsSoonAsItIsShown()
+        {
+            // 先頭のトリップが3チャプター、3つとも MVREC.VREC に記録がある（チャプターの長さに動画のデータを読まない）カード
+            var card = new CardBuilder();
+            for (int i = 0; i < 3; i++)
+            {
+                card.Movie("TRIPAAA_M", i + 1, 100000u + (uint)(i * 3000), CardBuilder.Start.AddSeconds(i * 3));
+            }
+            card.Vrec(Enumerable.Range(0, 3).Select(i => CardBuilder.Record(0x17, CardBuilder.Start.AddSeconds(i * 3), CardBuilder.Lat, CardBuilder.Lng, 40, 0,
+                100000u + (uint)(i * 3000), CardBuilder.IndexName("TRIPAAA", i + 1))).ToArray());
+            WithMain(main =>
+            {
+                Assert.True(main.ReadFile(card.Dir));
+                Assert.Equal(90, Ui.Get<MapView>(C<WebMapControl>(main, "webMapControl"), "mapView").Route.Count);
+            });
+        }
+
+        [Fact]
         public void SelectingTripChapterAndEventRowsLoadsThePlayer()
         {
             var card = CardBuilder.Standard();
@@ -98,10 +116,12 @@ namespace SportsDriveRecorder.Tests
                 Assert.Equal(90, Ui.Get<List<KeyValuePair<int, DataLibrary.Pictures.Types.VideoFrame>>>(C<LineChart>(main, "lineChart"), "points").Count);
 
                 Ui.Call(player, "btnNextTrip_Click", player, EventArgs.Empty);
+                Ui.Pump(100);
                 Assert.Equal(2, dgvRec.CurrentRow.Index);
                 Assert.Equal(5, player.CurrentChapterData.Oiban);
                 Assert.False(player.IsNextTrip);
                 Ui.Call(player, "btnPrevTrip_Click", player, EventArgs.Empty);
+                Ui.Pump(100);
                 Assert.Equal(3, player.ChapterDataList.Count);
 
                 var dgvChapter = C<DataGridView>(main, "dgvChapter");
@@ -117,6 +137,35 @@ namespace SportsDriveRecorder.Tests
                 var view = Ui.Get<MapView>(C<WebMapControl>(main, "webMapControl"), "mapView");
                 Assert.Equal(90, view.Route.Count);
                 Assert.StartsWith(string.Format(CommonConst.FMT_FORM_TITLE_EVENT, ""), main.Text);
+            });
+        }
+
+        /// <summary>グリッドを画像に描き、行の日時セルの上端（top）または下端の帯に背景と違う点があるか</summary>
+        private static bool LabelIsDrawn(DataGridView grid, int row, bool top)
+        {
+            using (var image = new Bitmap(grid.Width, grid.Height))
+            {
+                grid.DrawToBitmap(image, new Rectangle(Point.Empty, grid.Size));
+                Rectangle cell = grid.GetCellDisplayRectangle(1, row, false);
+                Color back = image.GetPixel(cell.Right - 5, cell.Top + 3);
+                int y0 = top ? cell.Top + 5 : cell.Bottom - 16;
+                return Enumerable.Range(cell.X + 5, 40).Any(x => Enumerable.Range(y0, 10).Any(y => image.GetPixel(x, y) != back));
+            }
+        }
+
+        [Fact]
+        public void CameraAndDetectionLabelsAreDrawnInTheLists()
+        {
+            var card = CardBuilder.Standard();
+            WithMain(main =>
+            {
+                main.ReadFile(card.Dir);
+                var dgvRec = C<DataGridView>(main, "dgvRec");
+                Assert.True(LabelIsDrawn(dgvRec, 0, true), "selected trip");
+                Assert.True(LabelIsDrawn(dgvRec, 1, true), "trip");
+                C<TabControl>(main, "tabControl").SelectedTab = C<TabPage>(main, "tabEvent");
+                Ui.Pump(100);
+                Assert.True(LabelIsDrawn(C<DataGridView>(main, "dgvEvent"), 1, false), "event");
             });
         }
 
@@ -136,6 +185,18 @@ namespace SportsDriveRecorder.Tests
                 Assert.Equal(StopWatchStatus.Start, watch.Status);
                 Assert.Equal(0, dgvRec.CurrentRow.Index);
                 Assert.Equal("TRIPBBB_M", Player(main).CurrentChapterData.Parent.TripName);
+
+                // 次のトリップのボタンも行の選択と同じく、取り消すと再生中の行だけが選択された状態に戻る
+                var player = Player(main);
+                captions = Ui.AnswerMessageBoxes(DialogResult.Cancel, () =>
+                {
+                    Ui.Call(player, "btnNextTrip_Click", player, EventArgs.Empty);
+                    Ui.Pump(100);
+                });
+                Assert.Equal(new[] { "確認" }, captions);
+                Assert.Equal(0, dgvRec.CurrentRow.Index);
+                Assert.Equal(new[] { 0 }, dgvRec.SelectedRows.Cast<DataGridViewRow>().Select(r => r.Index));
+                Assert.Equal("TRIPBBB_M", player.CurrentChapterData.Parent.TripName);
 
                 Ui.AnswerMessageBoxes(DialogResult.OK, () => Select(dgvRec, 2));
                 Assert.Equal(StopWatchStatus.Ready, watch.Status);
@@ -162,6 +223,7 @@ namespace SportsDriveRecorder.Tests
                 Assert.Equal(0, C<DataTable>(main, "tblRec").Rows.Count);
                 Assert.Equal(0, C<DataTable>(main, "tblEvent").Rows.Count);
                 Assert.Equal(CommonConst.DATETIME_LABEL_NODATA, C<Label>(main, "lblDateTime").Text);
+                Assert.Null(C<SpeedMeter>(main, "sMeterDigital").Speed);
                 Assert.False(C<Button>(main, "btnSnapShot").Enabled);
                 Assert.Empty(Ui.Get<MapView>(C<WebMapControl>(main, "webMapControl"), "mapView").Markers);
             });
