@@ -361,7 +361,7 @@ namespace SportsDriveRecorder
             this.dgvRec.TabIndex = 0;
             this.dgvRec.Name = "dgvRec";
             this.dgvRec.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.dgvRec_CellPainting);
-            this.dgvRec.CurrentCellChanged += new System.EventHandler(this.dgvRec_CurrentCellChanged);
+            this.dgvRec.SelectionChanged += new System.EventHandler(this.dgvRec_SelectionChanged);
             // 
             // tabRec
             // 
@@ -415,7 +415,7 @@ namespace SportsDriveRecorder
             this.dgvChapter.TabIndex = 0;
             this.dgvChapter.Name = "dgvChapter";
             this.dgvChapter.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.dgvChapter_CellPainting);
-            this.dgvChapter.CurrentCellChanged += new System.EventHandler(this.dgvChapter_CurrentCellChanged);
+            this.dgvChapter.SelectionChanged += new System.EventHandler(this.dgvChapter_SelectionChanged);
             // 
             // tabChapter
             // 
@@ -469,7 +469,7 @@ namespace SportsDriveRecorder
             this.dgvEvent.TabIndex = 0;
             this.dgvEvent.Name = "dgvEvent";
             this.dgvEvent.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.dgvEvent_CellPainting);
-            this.dgvEvent.CurrentCellChanged += new System.EventHandler(this.dgvEvent_CurrentCellChanged);
+            this.dgvEvent.SelectionChanged += new System.EventHandler(this.dgvEvent_SelectionChanged);
             // 
             // tabEvent
             // 

@@ -1353,7 +1353,7 @@ namespace SportsDriveRecorder
         /// <summary>
         /// 走行記録の選択（選択の処理が終わってから、表示中と違うトリップを読込む）
         /// </summary>
-        private void dgvRec_CurrentCellChanged(object sender, EventArgs e)
+        private void dgvRec_SelectionChanged(object sender, EventArgs e)
         {
             if (!isLoading && !isSelectRowChanging && cardData != null && dgvRec.CurrentRow != null)
             {
@@ -1370,20 +1370,32 @@ namespace SportsDriveRecorder
         }
 
         /// <summary>
-        /// チャプターの選択
+        /// チャプターの選択（再生中のトリップでなければ、そのトリップをそのチャプターから読込む）
         /// </summary>
-        private void dgvChapter_CurrentCellChanged(object sender, EventArgs e)
+        private void dgvChapter_SelectionChanged(object sender, EventArgs e)
         {
             if (!isLoading && !isSelectRowChanging && cardData != null && dgvChapter.CurrentRow != null)
             {
-                BeginInvoke((Action)(() => SelectRowByUser(dgvChapter, () => notifyTabInfo("C", dgvChapter.CurrentRow.Index))));
+                BeginInvoke((Action)(() => SelectRowByUser(dgvChapter, () =>
+                {
+                    int index = dgvChapter.CurrentRow.Index;
+                    ChapterData chapter = (ChapterData)((DataRowView)dgvChapter.CurrentRow.DataBoundItem).Row[colChapterChapterData];
+                    if (playMoviePanel.PlayType == CommonConst.PlayType.Movie && playMoviePanel.ChapterDataList.Contains(chapter))
+                    {
+                        notifyTabInfo("C", index);
+                    }
+                    else
+                    {
+                        ChangeRecSelectRow(cardData.TripList.IndexOf(chapter.Parent), index);
+                    }
+                })));
             }
         }
 
         /// <summary>
         /// イベント記録の選択（選択の処理が終わってから、表示中と違うイベントを読込む）
         /// </summary>
-        private void dgvEvent_CurrentCellChanged(object sender, EventArgs e)
+        private void dgvEvent_SelectionChanged(object sender, EventArgs e)
         {
             if (!isLoading && !isSelectRowChanging && cardData != null && dgvEvent.CurrentRow != null)
             {

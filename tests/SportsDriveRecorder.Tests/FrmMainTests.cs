@@ -140,6 +140,53 @@ namespace SportsDriveRecorder.Tests
             });
         }
 
+        /// <summary>タブを開いて、その一覧の行の先頭のセルをマウスで押して離す</summary>
+        private static void Click(frmMain main, string tab, DataGridView grid, int row)
+        {
+            C<TabControl>(main, "tabControl").SelectedTab = C<TabPage>(main, tab);
+            Ui.Pump(100);
+            Rectangle cell = grid.GetCellDisplayRectangle(0, row, false);
+            var args = new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0);
+            Ui.Call(grid, "OnMouseDown", args);
+            Ui.Call(grid, "OnMouseUp", args);
+            Ui.Pump(100);
+        }
+
+        [Fact]
+        public void TheCurrentButUnhighlightedRowAndAChapterPlayAfterTheOtherList()
+        {
+            // イベントはトリップ B の1秒目とトリップ A のチャプター3の1秒目
+            var card = CardBuilder.Standard();
+            card.Prct(CardBuilder.Event(CardBuilder.Start.AddMinutes(-30).AddSeconds(1), CardBuilder.Lat, CardBuilder.Lng, 301000, CardBuilder.IndexName("TRIPBBB", 1)),
+                      CardBuilder.Event(CardBuilder.Start.AddSeconds(7), CardBuilder.Lat, CardBuilder.Lng, 107000, CardBuilder.IndexName("TRIPAAA", 3)));
+            WithMain(main =>
+            {
+                main.ReadFile(card.Dir);
+                var player = Player(main);
+                var dgvRec = C<DataGridView>(main, "dgvRec");
+                var dgvEvent = C<DataGridView>(main, "dgvEvent");
+                Select(dgvRec, 1);
+                var tripA = player.ChapterDataList;
+
+                // トリップの後、イベントの一覧で現在の（選択表示の消えた）行を選ぶとそのイベントを再生する
+                Click(main, "tabEvent", dgvEvent, 0);
+                Assert.Equal(CommonConst.PlayType.Event, player.PlayType);
+
+                // トリップ B のイベントの後に選んだトリップ A のチャプターは、トリップ A をそのチャプターから再生する
+                Select(dgvEvent, 1);
+                Select(dgvEvent, 0);
+                Assert.Empty(Ui.AnswerMessageBoxes(DialogResult.OK, () => Click(main, "tabChapter", C<DataGridView>(main, "dgvChapter"), 2)));
+                Assert.Equal(CommonConst.PlayType.Movie, player.PlayType);
+                Assert.Same(tripA[2], player.CurrentChapterData);
+                Assert.Equal(6000, player.Value);
+
+                // イベントの後、走行記録の一覧で現在の行を選ぶとそのトリップを再生する
+                Select(dgvEvent, 1);
+                Click(main, "tabRec", dgvRec, 1);
+                Assert.Equal(CommonConst.PlayType.Movie, player.PlayType);
+            });
+        }
+
         /// <summary>グリッドを画像に描き、行の日時セルの上端（top）または下端の帯に背景と違う点があるか</summary>
         private static bool LabelIsDrawn(DataGridView grid, int row, bool top)
         {
