@@ -1355,7 +1355,7 @@ namespace SportsDriveRecorder
         /// </summary>
         private void dgvRec_SelectionChanged(object sender, EventArgs e)
         {
-            if (!isLoading && !isSelectRowChanging && cardData != null && dgvRec.CurrentRow != null)
+            if (IsRowChoosable(dgvRec))
             {
                 BeginInvoke((Action)(() => SelectRowByUser(dgvRec, () =>
                 {
@@ -1374,7 +1374,7 @@ namespace SportsDriveRecorder
         /// </summary>
         private void dgvChapter_SelectionChanged(object sender, EventArgs e)
         {
-            if (!isLoading && !isSelectRowChanging && cardData != null && dgvChapter.CurrentRow != null)
+            if (IsRowChoosable(dgvChapter))
             {
                 BeginInvoke((Action)(() => SelectRowByUser(dgvChapter, () =>
                 {
@@ -1397,7 +1397,7 @@ namespace SportsDriveRecorder
         /// </summary>
         private void dgvEvent_SelectionChanged(object sender, EventArgs e)
         {
-            if (!isLoading && !isSelectRowChanging && cardData != null && dgvEvent.CurrentRow != null)
+            if (IsRowChoosable(dgvEvent))
             {
                 BeginInvoke((Action)(() => SelectRowByUser(dgvEvent, () =>
                 {
@@ -1412,13 +1412,21 @@ namespace SportsDriveRecorder
         }
 
         /// <summary>
+        /// 読込み中でも選択の切り替え中でもなく、一覧に現在の行がある（利用者の選択として処理する）か
+        /// </summary>
+        private bool IsRowChoosable(DataGridView grid)
+        {
+            return !isLoading && !isSelectRowChanging && cardData != null && grid.CurrentRow != null;
+        }
+
+        /// <summary>
         /// 利用者が選んだ行の処理を、その時点でも読込み中でなく行がある場合に行う
         /// </summary>
         private void SelectRowByUser(DataGridView grid, Action change)
         {
             try
             {
-                if (!isLoading && !isSelectRowChanging && cardData != null && grid.CurrentRow != null)
+                if (IsRowChoosable(grid))
                 {
                     change();
                 }
