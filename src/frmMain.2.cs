@@ -406,8 +406,9 @@ namespace SportsDriveRecorder
                     dataRow[colEventMoveProtectInfo] = mpi;
                     tblEvent.Rows.Add(dataRow);
                     // This subscribes to the card-level thumbnail event, as opposed to a
-                    // per-chapter event. Existing thumbnails are applied at once, as in the trip
-                    // list.
+                    // per-chapter event, once however many events there are. Existing thumbnails
+                    // are applied at once, as in the trip list.
+                    cardData.CreatedProtectThumbnail -= cardData_CreatedProtectThumbnail;
                     cardData.CreatedProtectThumbnail += cardData_CreatedProtectThumbnail;
                     if (!string.IsNullOrEmpty(mpi.PathThumbnail))
                     {
@@ -446,6 +447,11 @@ namespace SportsDriveRecorder
                     if (vrecMoveManagerInfo == null)
                     {
                         PictureData pictureData = chapterData.GetPictureData(true);
+                        // 画像情報が作れないチャプターには印を置かない
+                        if (pictureData == null)
+                        {
+                            continue;
+                        }
                         VideoFrame cameraFrame = pictureData.Video.GetCameraFrames(0, 0, false);
                         dateTime = new DateTime?(pictureData.StartTime);
                         posWest = cameraFrame.PosWest;
@@ -586,11 +592,11 @@ namespace SportsDriveRecorder
                         return false;
                     }
                 }
-                // If the requested chapter fails the version check and the trip has more chapters,
-                // the next chapter is checked instead; the switch continues if that one passes.
+                // If the requested chapter fails the version check and a chapter follows it, the
+                // next chapter is checked instead; the switch continues if that one passes.
                 if (!CheckFileVersion(trip.ChapterDataList[chpIndex]))
                 {
-                    if (trip.ChapterDataList.Count > 1)
+                    if (chpIndex + 1 < trip.ChapterDataList.Count)
                     {
                         if (!CheckFileVersion(trip.ChapterDataList[chpIndex + 1]))
                         {
@@ -803,6 +809,7 @@ namespace SportsDriveRecorder
                 // fields are shown, the text is split onto two lines so it fits.
                 if (playMoviePanel.ChapterDataList[0].Parent.TripName.EndsWith(CommonConst.TRIP_NAME_END_WITH_SUB))
                 {
+                    subtitlesFont.Dispose();
                     subtitlesFont = new Font(base.Font.FontFamily, 17.5f, FontStyle.Bold);
                     if (((chkDatetime && chkSpeed) && chkAcceleration) && chkPoint)
                     {
@@ -852,6 +859,7 @@ namespace SportsDriveRecorder
                 }
                 bitmap2.Save(fileName, ImageFormat.Jpeg);
             }
+            subtitlesFont.Dispose();
         }
     }
 }

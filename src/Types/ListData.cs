@@ -250,8 +250,8 @@ namespace SportsDriveRecorder.Types
 				}
 			}
 
-			// Only the first Dispose call can get here, since ffmpeg is set to null just below.
-			this.ffmpeg.KillProcess();
+			// A second Dispose call finds ffmpeg already set to null just below.
+			this.ffmpeg?.KillProcess();
 			this.ffmpeg = null;
 			foreach (TripData t in this.tripList)
 			{
@@ -932,8 +932,9 @@ namespace SportsDriveRecorder.Types
 					VrecMoveManagerInfo info = this.vmmInfo;
 					if (info == null)
 					{
-						// VREC情報がなければ画像情報から取得
-						this.startTime = this.GetPictureData(true).StartTime;
+						// VREC情報がなければ画像情報から取得（画像情報も作れなければ最後に並ぶ）
+						PictureData pData = this.GetPictureData(true);
+						this.startTime = pData != null ? pData.StartTime : DateTime.MaxValue;
 					}
 					else
 					{
@@ -1198,7 +1199,8 @@ namespace SportsDriveRecorder.Types
 						{
 							// For cut videos, a 10-pixel black band is painted along the bottom,
 							// and the result is saved as a separate _edit.jpeg next to the frame.
-							if (GetPictureData(true).Video.IsCutVideo)
+							// 画像情報が作れなければ切り出し動画とは見ない
+							if (GetPictureData(true)?.Video.IsCutVideo == true)
 							{
 								using (var bitmap = new System.Drawing.Bitmap(thumb))
 								{

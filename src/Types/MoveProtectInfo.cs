@@ -573,14 +573,14 @@ namespace SportsDriveRecorder.Types
                             convLat = DataLibrary.Util.DataUtility.to3ByteInt32(data, 9);
                         }
                         location = DataLibrary.MemoryCard.MemoryCardUtil.ConvStringCoordW2J(convLon, convLat);
-                        // The cast applies before the multiplication, so the fraction is dropped
-                        // first. For example, 35.7 becomes 35 and then 3500.
-                        longitude = (int)location.Longitude * 100;
-                        latitude = (int)location.Latitude * 100;
+                        // The value is scaled before the cast, so the fraction is kept. For
+                        // example, 35.7 becomes 3570.
+                        longitude = (int)Math.Round(location.Longitude * 100);
+                        latitude = (int)Math.Round(location.Latitude * 100);
                     }
-                    // This is integer division, so tenths are truncated before the value is stored
-                    // in the double. For example, 123 gives 12, not 12.3.
-                    speed = DataLibrary.Util.DataUtility.toUShort(data, 12) / 10;
+                    // The raw value is in tenths, kept in the double. For example, 123 gives
+                    // 12.3.
+                    speed = DataLibrary.Util.DataUtility.toUShort(data, 12) / 10.0;
                     uint sizeGForce = 2;
                     byte[] byteGForce = new byte[sizeGForce];
                     Array.Copy(data, 16, byteGForce, 0, sizeGForce);

@@ -402,7 +402,8 @@ namespace SportsDriveRecorder.Types
         /// <returns>ﾊｯｼｭ値</returns>
         public override int GetHashCode()
         {
-            return GetOutputData().GetHashCode();
+            // Equals と同じく、書き出すバイト列の内容からハッシュ値を求める
+            return System.Collections.StructuralComparisons.StructuralEqualityComparer.GetHashCode(GetOutputData());
         }
 
         /// <summary>

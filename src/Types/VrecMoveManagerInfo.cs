@@ -344,14 +344,14 @@ namespace SportsDriveRecorder.Types
                             convLat = DataLibrary.Util.DataUtility.to3ByteInt32(data, 9);
                         }
                         location = DataLibrary.MemoryCard.MemoryCardUtil.ConvStringCoordW2J(convLon, convLat);
-                        // The fraction is truncated before scaling. For example, 139.8 gives
-                        // 13900.
-                        longitude = (int)location.Longitude * 100;
-                        latitude = (int)location.Latitude * 100;
+                        // The value is scaled before the cast, so the fraction is kept. For
+                        // example, 139.8 gives 13980.
+                        longitude = (int)Math.Round(location.Longitude * 100);
+                        latitude = (int)Math.Round(location.Latitude * 100);
                     }
-                    // Integer division drops the tenths. For example, a raw value of 57 gives a
-                    // speed of 5.
-                    speed = DataLibrary.Util.DataUtility.toUShort(data, 12) / 10;
+                    // The raw value is in tenths. For example, a raw value of 57 gives a speed
+                    // of 5.7.
+                    speed = DataLibrary.Util.DataUtility.toUShort(data, 12) / 10.0;
                     uint sizeGForce = 2;
                     byte[] byteGForce = new byte[sizeGForce];
                     Array.Copy(data, 16, byteGForce, 0, sizeGForce);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using DataLibrary.MemoryCard;
 using DataLibrary.Pictures.Types;
@@ -14,10 +15,14 @@ namespace SportsDriveRecorder.Tests
         [Fact]
         public void TripsAreGroupedByNameSplitAtGapsAndSortedByStart()
         {
-            var card = new CardData(CardBuilder.Standard().Dir, false);
+            // 記録データのない動画（MVREC.VREC にもない）のトリップは最後に並ぶ
+            var builder = CardBuilder.Standard();
+            File.Copy(CardBuilder.BaseMovie(), Path.Combine(builder.Dir, CardBuilder.IndexName("TRIPCCC_M", 1)));
+            var card = new CardData(builder.Dir, false);
 
-            Assert.Equal(new[] { "TRIPBBB_M", "TRIPAAA_M", "TRIPAAA_M" }, card.TripList.Select(t => t.TripName));
-            Assert.Equal(new[] { 1, 3, 1 }, card.TripList.Select(t => t.ChapterDataList.Count));
+            Assert.Equal(new[] { "TRIPBBB_M", "TRIPAAA_M", "TRIPAAA_M", "TRIPCCC_M" }, card.TripList.Select(t => t.TripName));
+            Assert.Equal(new[] { 1, 3, 1, 1 }, card.TripList.Select(t => t.ChapterDataList.Count));
+            Assert.True(File.Exists(card.TripList[3].ChapterDataList[0].GetPathThumbnail(true)));
             Assert.Equal(new[] { 1, 2, 3 }, card.TripList[1].ChapterDataList.Select(c => c.Oiban));
             Assert.Equal(5, card.TripList[2].ChapterDataList[0].Oiban);
             Assert.Equal(DataLibrary.Db.Types.TerminalType.A00, card.TripList[0].TerminalType);

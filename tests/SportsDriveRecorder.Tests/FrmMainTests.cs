@@ -140,6 +140,28 @@ namespace SportsDriveRecorder.Tests
             });
         }
 
+        [Fact]
+        public void UnreadableChaptersAreRefusedWithAWarning()
+        {
+            // トリップ A のチャプター3は新しい版の記録、トリップ C は記録データのない動画（MVREC.VREC にもない）
+            var card = CardBuilder.Standard();
+            File.Delete(Path.Combine(card.Dir, CardBuilder.IndexName("TRIPAAA_M", 3)));
+            card.Movie("TRIPAAA_M", 3, 106000u, CardBuilder.Start.AddSeconds(6), major: 9);
+            File.Copy(CardBuilder.BaseMovie(), Path.Combine(card.Dir, CardBuilder.IndexName("TRIPCCC_M", 1)));
+            WithMain(main =>
+            {
+                Assert.True(main.ReadFile(card.Dir));
+                var dgvRec = C<DataGridView>(main, "dgvRec");
+                Assert.Equal(4, dgvRec.Rows.Count);
+                Assert.Equal(new[] { "警告" }, Ui.AnswerMessageBoxes(DialogResult.OK, () => Select(dgvRec, 3)));
+
+                // 読めないチャプターがトリップの最後なら、次のチャプターを探さずに警告する
+                object changed = null;
+                Assert.Equal(new[] { "警告" }, Ui.AnswerMessageBoxes(DialogResult.OK, () => changed = Ui.Call(main, "ChangeRecSelectRow", 1, 2)));
+                Assert.Equal(false, changed);
+            });
+        }
+
         /// <summary>タブを開いて、その一覧の行の先頭のセルをマウスで押して離す</summary>
         private static void Click(frmMain main, string tab, DataGridView grid, int row)
         {

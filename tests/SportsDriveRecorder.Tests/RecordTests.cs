@@ -27,6 +27,7 @@ namespace SportsDriveRecorder.Tests
             var loaded = new SettingInfo();
             loaded.Load(path);
             Assert.Equal(setting, loaded);
+            Assert.Equal(setting.GetHashCode(), loaded.GetHashCode());
             Assert.Equal(45, loaded.GetGTrgLevel());
             loaded.GetModAngle(out bool? isAuto, out int? angle);
             Assert.Equal(false, isAuto);
@@ -103,7 +104,9 @@ namespace SportsDriveRecorder.Tests
             Assert.Equal(time, info.DateTime);
             Assert.Equal(1, info.PosWest);
             Assert.Equal(1, info.PosSouth);
-            Assert.Equal(57, info.Speed);
+            Assert.Equal(54435350, info.Longitude);
+            Assert.Equal(12192770, info.Latitude);
+            Assert.Equal(57.3, info.Speed, 3);
             Assert.Equal(-0.2, info.GX, 3);
             Assert.Equal(0, info.GZ, 3);
             Assert.True(info.GPS);
@@ -129,8 +132,9 @@ namespace SportsDriveRecorder.Tests
         public void ProtectRecordDecodesDetectKindAndMaxG()
         {
             var time = new DateTime(2024, 5, 1, 9, 0, 7);
-            var info = new MoveProtectInfo(CardBuilder.Event(time, 35.5, 139.5, 107000, CardBuilder.IndexName("TRIPAAA", 3), 0x20, 0x01), MoveProtectInfo.CameraType.SUB);
+            var info = new MoveProtectInfo(CardBuilder.Event(time, CardBuilder.Lat, 139.5, 107000, CardBuilder.IndexName("TRIPAAA", 3), 0x20, 0x01), MoveProtectInfo.CameraType.SUB);
             Assert.True(info.IsInfoEnable);
+            Assert.Equal(12845240, info.Latitude);
             Assert.Equal(MoveProtectInfo.DetectStatus.SW, info.Detect);
             Assert.Equal(0.8, info.MaxGX, 3);
             Assert.Equal(3, info.Oiban);
