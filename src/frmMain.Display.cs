@@ -39,7 +39,7 @@ namespace SportsDriveRecorder
                 // Collects frame keys at or before the current frame whose data is flagged
                 // enabled, so the map uses the most recent valid position rather than a disabled
                 // frame.
-                List<int> list = playMoviePanel.CurrentPictureData.Video.GetCameraFrames(0).Where((info => (info.Key <= playMoviePanel.CurrentFrame && info.Value.Ex.IsFrameEnable))).Select(info => info.Key).ToList<int>();
+                List<int> list = playMoviePanel.CurrentPictureData.Video.GetCameraFrames(0).Where((info => (info.Key <= playMoviePanel.CurrentFrame && info.Value.Ex.IsFrameEnable))).Select(info => info.Key).ToList();
                 if (list.Count > 0)
                 {
                     vf = playMoviePanel.CurrentPictureData.Video.GetCameraFrames(0)[list.Max()];
@@ -81,10 +81,10 @@ namespace SportsDriveRecorder
                     PictureData pictureData = prevChapterData.GetPictureData(false);
                     if (pictureData != null)
                     {
-                        VideoFrame cameraFrame2 = pictureData.Video.GetCameraFrames(0, pictureData.GetFrameTimeSpan, true);
-                        if (cameraFrame2.Longitude != 0 || cameraFrame2.Latitude != 0)
+                        VideoFrame prevCameraFrame = pictureData.Video.GetCameraFrames(0, pictureData.GetFrameTimeSpan, true);
+                        if (prevCameraFrame.Longitude != 0 || prevCameraFrame.Latitude != 0)
                         {
-                            location = MemoryCardUtil.ConvStringCoordJ2W(cameraFrame2.PosWest, cameraFrame2.Longitude / 100, cameraFrame2.PosSouth, cameraFrame2.Latitude / 100);
+                            location = MemoryCardUtil.ConvStringCoordJ2W(prevCameraFrame.PosWest, prevCameraFrame.Longitude / 100, prevCameraFrame.PosSouth, prevCameraFrame.Latitude / 100);
                             break;
                         }
                     }
@@ -96,29 +96,29 @@ namespace SportsDriveRecorder
                 {
                     foreach (ChapterData chapterData in playMoviePanel.ChapterDataList)
                     {
-                        int num = 0;
-                        int num2 = 0;
+                        int longitude = 0;
+                        int latitude = 0;
                         ushort posWest = 0;
                         ushort posSouth = 0;
                         VrecMoveManagerInfo vrecMoveManagerInfo = chapterData.VrecMoveManagerInfo;
                         if (vrecMoveManagerInfo == null)
                         {
-                            VideoFrame cameraFrame3 = chapterData.GetPictureData(true).Video.GetCameraFrames(0, 0, false);
-                            posWest = cameraFrame3.PosWest;
-                            num = cameraFrame3.Longitude;
-                            posSouth = cameraFrame3.PosSouth;
-                            num2 = cameraFrame3.Latitude;
+                            VideoFrame firstCameraFrame = chapterData.GetPictureData(true).Video.GetCameraFrames(0, 0, false);
+                            posWest = firstCameraFrame.PosWest;
+                            longitude = firstCameraFrame.Longitude;
+                            posSouth = firstCameraFrame.PosSouth;
+                            latitude = firstCameraFrame.Latitude;
                         }
                         else
                         {
                             posWest = vrecMoveManagerInfo.PosWest;
-                            num = vrecMoveManagerInfo.Longitude;
+                            longitude = vrecMoveManagerInfo.Longitude;
                             posSouth = vrecMoveManagerInfo.PosSouth;
-                            num2 = vrecMoveManagerInfo.Latitude;
+                            latitude = vrecMoveManagerInfo.Latitude;
                         }
-                        if (num != 0 || num2 != 0)
+                        if (longitude != 0 || latitude != 0)
                         {
-                            location = MemoryCardUtil.ConvStringCoordJ2W(posWest, num / 100, posSouth, num2 / 100);
+                            location = MemoryCardUtil.ConvStringCoordJ2W(posWest, longitude / 100, posSouth, latitude / 100);
                             break;
                         }
                     }
@@ -127,9 +127,9 @@ namespace SportsDriveRecorder
             // When every source gives zero, the car marker is left where it was.
             if (location.Longitude != 0 || location.Latitude != 0)
             {
-                double num3 = KmlUtil.ConvS2D(location.Latitude, 6);
-                double num4 = KmlUtil.ConvS2D(location.Longitude, 6);
-                webMapControl.DrawMyCar(num3, num4, iconId, isGps);
+                double lat = KmlUtil.ConvS2D(location.Latitude, 6);
+                double lng = KmlUtil.ConvS2D(location.Longitude, 6);
+                webMapControl.DrawMyCar(lat, lng, iconId, isGps);
                 // The map is zoomed only once. This flag is shared with CreateMapChapterPoint, so
                 // whichever method first finds a position sets the zoom.
                 if (!isMapZoomAndCenter)
@@ -187,7 +187,7 @@ namespace SportsDriveRecorder
                             btnCut.Enabled = true;
                             btnSnapShot.Enabled = true;
                         }
-                        btnZoom.Enabled = (btnCut.Checked ? false : true);
+                        btnZoom.Enabled = !btnCut.Checked;
                         btnStopWatch.Enabled = true;
                         btnGoogleEarth.Enabled = true;
                         btnFullScreen.Enabled = true;
@@ -291,9 +291,9 @@ namespace SportsDriveRecorder
                         if (videoFrame.Longitude != 0 || videoFrame.Latitude != 0)
                         {
                             Location location = MemoryCardUtil.ConvStringCoordJ2W(videoFrame.PosWest, videoFrame.Longitude / 100, videoFrame.PosSouth, videoFrame.Latitude / 100);
-                            double lng = KmlUtil.ConvS2D(location.Latitude, 6);
-                            double lat = KmlUtil.ConvS2D(location.Longitude, 6);
-                            webMapControl.AddPolyPoint(lng, lat);
+                            double lat = KmlUtil.ConvS2D(location.Latitude, 6);
+                            double lng = KmlUtil.ConvS2D(location.Longitude, 6);
+                            webMapControl.AddPolyPoint(lat, lng);
                         }
                     }
                 }
@@ -315,9 +315,9 @@ namespace SportsDriveRecorder
                     if (videoFrame.Longitude != 0 || videoFrame.Latitude != 0)
                     {
                         Location location = MemoryCardUtil.ConvStringCoordJ2W(videoFrame.PosWest, videoFrame.Longitude / 100, videoFrame.PosSouth, videoFrame.Latitude / 100);
-                        double lng = KmlUtil.ConvS2D(location.Latitude, 6);
-                        double lat = KmlUtil.ConvS2D(location.Longitude, 6);
-                        webMapControl.AddPolyPoint(lng, lat);
+                        double lat = KmlUtil.ConvS2D(location.Latitude, 6);
+                        double lng = KmlUtil.ConvS2D(location.Longitude, 6);
+                        webMapControl.AddPolyPoint(lat, lng);
                     }
                 }
             }
@@ -335,18 +335,18 @@ namespace SportsDriveRecorder
             {
                 foreach (TripData trip in tripList)
                 {
-                    ChapterData val = trip.ChapterDataList.First<ChapterData>();
-                    DateTime startTime = val.StartTime;
+                    ChapterData chapterData = trip.ChapterDataList.First();
+                    DateTime startTime = chapterData.StartTime;
                     DataRow dataRow = tblRec.NewRow();
                     dataRow[colRecDateString] = startTime.ToString(TAB_DATE_FORMAT);
                     tblRec.Rows.Add(dataRow);
                     // The handler fills the thumbnail when it is created later. If a thumbnail
                     // path already exists, the handler is called at once, because no creation
                     // event will follow.
-                    val.CreatedThumbnail += Chapter_CreatedRecThumbnail;
-                    if (!string.IsNullOrEmpty(val.GetPathThumbnail(false)))
+                    chapterData.CreatedThumbnail += Chapter_CreatedRecThumbnail;
+                    if (!string.IsNullOrEmpty(chapterData.GetPathThumbnail(false)))
                     {
-                        Chapter_CreatedRecThumbnail(val, new EventArgs());
+                        Chapter_CreatedRecThumbnail(chapterData, new EventArgs());
                     }
                 }
             }
@@ -360,17 +360,17 @@ namespace SportsDriveRecorder
         {
             if (trip != null)
             {
-                foreach (ChapterData val in trip.ChapterDataList)
+                foreach (ChapterData chapterData in trip.ChapterDataList)
                 {
-                    DateTime startTime = val.StartTime;
+                    DateTime startTime = chapterData.StartTime;
                     DataRow dataRow = tblChapter.NewRow();
                     dataRow[colChapterDateString] = startTime.ToString(TAB_DATE_FORMAT);
-                    dataRow[colChapterChapterData] = val;
+                    dataRow[colChapterChapterData] = chapterData;
                     tblChapter.Rows.Add(dataRow);
-                    val.CreatedThumbnail += Chapter_CreatedChapterThumbnail;
-                    if (!string.IsNullOrEmpty(val.GetPathThumbnail(false)))
+                    chapterData.CreatedThumbnail += Chapter_CreatedChapterThumbnail;
+                    if (!string.IsNullOrEmpty(chapterData.GetPathThumbnail(false)))
                     {
-                        Chapter_CreatedChapterThumbnail(val, new EventArgs());
+                        Chapter_CreatedChapterThumbnail(chapterData, new EventArgs());
                     }
                 }
                 // The row is selected only if it is not already selected, which avoids raising
@@ -428,13 +428,13 @@ namespace SportsDriveRecorder
         private void CreateMapChapterPoint()
         {
             DateTime? dateTime = null;
-            double num = 0.0;
-            double num2 = 0.0;
+            double centerLat = 0.0;
+            double centerLng = 0.0;
             int latitude = 0;
             int longitude = 0;
             ushort posWest = 0;
             ushort posSouth = 0;
-            int num3 = 0;
+            int markerCount = 0;
             for (int i = 0; i < cardData.TripList.Count; i++)
             {
                 TripData tripData = cardData.TripList[i];
@@ -453,7 +453,7 @@ namespace SportsDriveRecorder
                             continue;
                         }
                         VideoFrame cameraFrame = pictureData.Video.GetCameraFrames(0, 0, false);
-                        dateTime = new DateTime?(pictureData.StartTime);
+                        dateTime = pictureData.StartTime;
                         posWest = cameraFrame.PosWest;
                         latitude = cameraFrame.Latitude;
                         posSouth = cameraFrame.PosSouth;
@@ -461,32 +461,32 @@ namespace SportsDriveRecorder
                     }
                     else
                     {
-                        dateTime = new DateTime?(vrecMoveManagerInfo.DateTime);
+                        dateTime = vrecMoveManagerInfo.DateTime;
                         posWest = vrecMoveManagerInfo.PosWest;
                         latitude = vrecMoveManagerInfo.Latitude;
                         posSouth = vrecMoveManagerInfo.PosSouth;
                         longitude = vrecMoveManagerInfo.Longitude;
                     }
                     Location location = MemoryCardUtil.ConvStringCoordJ2W(posWest, longitude / 100, posSouth, latitude / 100);
-                    double num4 = KmlUtil.ConvS2D(location.Latitude, 6);
-                    double num5 = KmlUtil.ConvS2D(location.Longitude, 6);
-                    if (num4 != 0.0 || num5 != 0.0)
+                    double lat = KmlUtil.ConvS2D(location.Latitude, 6);
+                    double lng = KmlUtil.ConvS2D(location.Longitude, 6);
+                    if (lat != 0.0 || lng != 0.0)
                     {
                         string title = dateTime.Value.ToString("yyyy.MM.dd HH:mm:ss");
                         // Marker ids run C0, C1 and so on, counting only placed markers. The trip
                         // and chapter indexes are passed so a marker can be traced back to its
                         // chapter.
-                        string markerId = string.Format("{0}{1}", new object[]{"C", num3});
-                        webMapControl.AddMarker(markerId, num4, num5, title, WebMapControl.MarkerType.CHAPTER, i, j);
-                        num3++;
-                        // Records only the first placed point, because num and num2 stay nonzero
-                        // after that.
-                        if (num == 0.0)
+                        string markerId = $"C{markerCount}";
+                        webMapControl.AddMarker(markerId, lat, lng, title, WebMapControl.MarkerType.CHAPTER, i, j);
+                        markerCount++;
+                        // Records only the first placed point, because centerLat and centerLng stay
+                        // nonzero after that.
+                        if (centerLat == 0.0)
                         {
-                            if (num2 == 0.0)
+                            if (centerLng == 0.0)
                             {
-                                num = num4;
-                                num2 = num5;
+                                centerLat = lat;
+                                centerLng = lng;
                             }
                         }
                     }
@@ -495,9 +495,9 @@ namespace SportsDriveRecorder
             webMapControl.DrawMarker();
             if (!isMapZoomAndCenter)
             {
-                if (num != 0.0 || num2 != 0.0)
+                if (centerLat != 0.0 || centerLng != 0.0)
                 {
-                    webMapControl.SetCenter(decimal.Parse(num.ToString()), decimal.Parse(num2.ToString()));
+                    webMapControl.SetCenter(decimal.Parse(centerLat.ToString()), decimal.Parse(centerLng.ToString()));
                     webMapControl.SetZoom(Properties.Settings.Default.iniMapZoom);
                     isMapZoomAndCenter = true;
                 }
@@ -514,13 +514,13 @@ namespace SportsDriveRecorder
             {
                 MoveProtectInfo moveProtectInfo = (MoveProtectInfo) ((DataRowView) dgvEvent.Rows[i].DataBoundItem).Row[colEventMoveProtectInfo];
                 Location location = MemoryCardUtil.ConvStringCoordJ2W(moveProtectInfo.PosWest, moveProtectInfo.Longitude / 100, moveProtectInfo.PosSouth, moveProtectInfo.Latitude / 100);
-                double num = KmlUtil.ConvS2D(location.Latitude, 6);
-                double num2 = KmlUtil.ConvS2D(location.Longitude, 6);
-                if ((num != 0.0) || (num2 != 0.0))
+                double lat = KmlUtil.ConvS2D(location.Latitude, 6);
+                double lng = KmlUtil.ConvS2D(location.Longitude, 6);
+                if ((lat != 0.0) || (lng != 0.0))
                 {
                     string title = moveProtectInfo.DateTime.ToString("yyyy.MM.dd HH:mm:ss");
                     string markerId = $"E{i}";
-                    webMapControl.AddMarker(markerId, num, num2, title, WebMapControl.MarkerType.EVENT, i);
+                    webMapControl.AddMarker(markerId, lat, lng, title, WebMapControl.MarkerType.EVENT, i);
                 }
             }
             webMapControl.DrawMarker();
@@ -584,9 +584,9 @@ namespace SportsDriveRecorder
                 TripData trip = cardData.TripList[recIndex];
                 // All of the trip's MP4 files must exist before loading begins. A single missing
                 // file aborts the switch and shows the not-found handling.
-                foreach (ChapterData chapterData2 in trip.ChapterDataList)
+                foreach (ChapterData chapterData in trip.ChapterDataList)
                 {
-                    if (!File.Exists(chapterData2.PathMp4))
+                    if (!File.Exists(chapterData.PathMp4))
                     {
                         playMoviePanel_PlayMoveNotFound(this, EventArgs.Empty);
                         return false;
@@ -618,9 +618,9 @@ namespace SportsDriveRecorder
                 playMoviePanel.SetContents(cardData, trip.ChapterDataList, startSumFrameTS);
                 // Checks the files again after loading, and returns quietly without a second
                 // message if one has disappeared.
-                foreach (ChapterData chapterData3 in trip.ChapterDataList)
+                foreach (ChapterData chapterData in trip.ChapterDataList)
                 {
-                    if (!File.Exists(chapterData3.PathMp4))
+                    if (!File.Exists(chapterData.PathMp4))
                     {
                         return false;
                     }
@@ -650,9 +650,9 @@ namespace SportsDriveRecorder
                 circleChart.SetContents(trip.ChapterDataList);
                 UpdateGraphs(false);
                 UpdateDateTimeLabel();
-                foreach (ChapterData chapterData4 in trip.ChapterDataList)
+                foreach (ChapterData chapterData in trip.ChapterDataList)
                 {
-                    chapterData4.CreatedPictureData += Chapter_CreatedPictureData;
+                    chapterData.CreatedPictureData += Chapter_CreatedPictureData;
                 }
                 // Seeks the panel to the start of chapter chpIndex.
                 notifyTabInfo("C", chpIndex);
@@ -716,9 +716,9 @@ namespace SportsDriveRecorder
                 // Gets the chapters covering the event, along with the event's start and end as
                 // summed frame positions, which are used to limit the route.
                 cardData.GetEventChapter(moveProtectInfo, out eventChapterList, out startFileIndex, out startSumFrame, out endSumFrame);
-                foreach (ChapterData chapterData2 in eventChapterList)
+                foreach (ChapterData chapterData in eventChapterList)
                 {
-                    if (!File.Exists(chapterData2.PathMp4))
+                    if (!File.Exists(chapterData.PathMp4))
                     {
                         playMoviePanel_PlayMoveNotFound(this, EventArgs.Empty);
                         return false;
@@ -735,9 +735,9 @@ namespace SportsDriveRecorder
                 // Event playback has no trip, so null is passed as the active trip.
                 cardData.SetActiveType(CardData.ActiveType.EventRec, null);
                 playMoviePanel.SetContents(cardData, moveProtectInfo);
-                foreach (ChapterData chapterData3 in eventChapterList)
+                foreach (ChapterData chapterData in eventChapterList)
                 {
-                    if (!File.Exists(chapterData3.PathMp4))
+                    if (!File.Exists(chapterData.PathMp4))
                     {
                         return false;
                     }
@@ -764,9 +764,9 @@ namespace SportsDriveRecorder
                 circleChart.SetContents(cardData, moveProtectInfo);
                 UpdateGraphs(false);
                 UpdateDateTimeLabel();
-                foreach (ChapterData chapterData4 in eventChapterList)
+                foreach (ChapterData chapterData in eventChapterList)
                 {
-                    chapterData4.CreatedPictureData += Chapter_CreatedPictureData;
+                    chapterData.CreatedPictureData += Chapter_CreatedPictureData;
                 }
                 return true;
             }
@@ -828,23 +828,23 @@ namespace SportsDriveRecorder
             {
                 bitmap.Save(tmpFileName, ImageFormat.Bmp);
             }
-            using (Bitmap bitmap2 = new Bitmap(tmpFileName))
+            using (Bitmap captureBitmap = new Bitmap(tmpFileName))
             {
-                using (Graphics graphics = Graphics.FromImage(bitmap2))
+                using (Graphics graphics = Graphics.FromImage(captureBitmap))
                 {
                     graphics.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
                     if (!string.IsNullOrEmpty(subtitlesText))
                     {
                         // The measured text is wrapped to the bitmap width, so long subtitles wrap
                         // instead of running past the edge.
-                        SizeF sizeF = graphics.MeasureString(subtitlesText, subtitlesFont, bitmap2.Width, StringFormat.GenericDefault);
+                        SizeF sizeF = graphics.MeasureString(subtitlesText, subtitlesFont, captureBitmap.Width, StringFormat.GenericDefault);
                         using (SolidBrush brushFront = new SolidBrush(subtitlesForeColor))
                         {
                             using (SolidBrush brushBack = new SolidBrush(subtitlesBackColor))
                             {
                                 // Anchored at the left edge, with the text's bottom 10 pixels
                                 // above the bottom of the image.
-                                PointF location = new PointF(0f, (float)bitmap2.Height - sizeF.Height - 10f);
+                                PointF location = new PointF(0f, captureBitmap.Height - sizeF.Height - 10f);
                                 // Four black copies, offset one pixel left, right, up and down,
                                 // form an outline. The white copy drawn last sits on top, so the
                                 // text stays readable on any background.
@@ -857,7 +857,7 @@ namespace SportsDriveRecorder
                         }
                     }
                 }
-                bitmap2.Save(fileName, ImageFormat.Jpeg);
+                captureBitmap.Save(fileName, ImageFormat.Jpeg);
             }
             subtitlesFont.Dispose();
         }
