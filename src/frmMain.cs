@@ -704,38 +704,38 @@ namespace SportsDriveRecorder
                     }
                 }
 
-                string disp2;
+                string dispDetect;
                 // Detection cause other than G or SW, including unset values, shows the fallback
                 // text.
                 switch (data.Detect)
                 {
                     case MoveProtectInfo.DetectStatus.G:
-                        disp2 = TXT_EVENT_G;
+                        dispDetect = TXT_EVENT_G;
                         break;
                     case MoveProtectInfo.DetectStatus.SW:
-                        disp2 = TXT_EVENT_SW;
+                        dispDetect = TXT_EVENT_SW;
                         break;
                     default:
-                        disp2 = TXT_EVENT_NON;
+                        dispDetect = TXT_EVENT_NON;
                         break;
                 }
                 // The detection label is bottom-aligned: its measured height plus a 5 pixel margin
                 // is subtracted from the cell bottom, e.g. a 100 pixel tall cell bottom at 200
                 // with a 14 pixel text puts the text top at 181.
-                point = new PointF(e.CellBounds.X + 5, e.CellBounds.Bottom - 5 - (int)e.Graphics.MeasureString(disp2, fontEventDetectType).Height);
+                point = new PointF(e.CellBounds.X + 5, e.CellBounds.Bottom - 5 - (int)e.Graphics.MeasureString(dispDetect, fontEventDetectType).Height);
                 if (((e.PaintParts & DataGridViewPaintParts.SelectionBackground) == DataGridViewPaintParts.SelectionBackground)
                     && ((e.State & DataGridViewElementStates.Selected) == DataGridViewElementStates.Selected))
                 {
                     using (Brush brush = new SolidBrush(dgvEvent.DefaultCellStyle.SelectionForeColor))
                     {
-                        e.Graphics.DrawString(disp2, fontEventDetectType, brush, point);
+                        e.Graphics.DrawString(dispDetect, fontEventDetectType, brush, point);
                     }
                 }
                 else
                 {
                     using (Brush brush = new SolidBrush(dgvEvent.DefaultCellStyle.ForeColor))
                     {
-                        e.Graphics.DrawString(disp2, fontEventDetectType, brush, point);
+                        e.Graphics.DrawString(dispDetect, fontEventDetectType, brush, point);
                     }
                 }
 

@@ -162,14 +162,14 @@ namespace SportsDriveRecorder.Dialogs
                             // values out of range are skipped rather than assigned.
                             if (SettingInfo.checkRange(priVal, nmrDtlSns.Minimum, nmrDtlSns.Maximum, true))
                             {
-                                nmrDtlSns.Value = (decimal)priVal;
+                                nmrDtlSns.Value = priVal;
                             }
                         }
                     }
                     catch
                     {
                         // These fallbacks match the defaults set in Init.
-                        nmrDtlSns.Value = 0.50m;
+                        nmrDtlSns.Value = SENSOR_NORMAL;
                     }
 
                     //計測停止トリガークロス
@@ -181,7 +181,7 @@ namespace SportsDriveRecorder.Dialogs
                             decimal priVal = (decimal)value / 100;
                             if (SettingInfo.checkRange(priVal, nmrDtlCrs.Minimum, nmrDtlCrs.Maximum, true))
                             {
-                                nmrDtlCrs.Value = (decimal)priVal;
+                                nmrDtlCrs.Value = priVal;
                             }
                         }
                     }
@@ -317,7 +317,7 @@ namespace SportsDriveRecorder.Dialogs
         /// </summary>
         private void trcDtlAngle_ValueChanged(object sender, EventArgs e)
         {
-            nmrDtlAngle.Value = (decimal)trcDtlAngle.Value;
+            nmrDtlAngle.Value = trcDtlAngle.Value;
         }
 
         /// <summary>
@@ -427,8 +427,8 @@ namespace SportsDriveRecorder.Dialogs
                     // new data.
                     using (BinaryWriter bwCargroup = new BinaryWriter(File.Create(cargroupFileName)))
                     {
-                        string cargrouptData = null;
-                        string cargoroupData2 = null;
+                        string cargroupData = null;
+                        string carData = null;
                         //制御部分の作成
                         string fileData1 = GRP_CD_FILE_INFO + ResTemplId.FILE_VERSION + EMPTY_SPACE + EMPTY_SPACE + EMPTY_SPACE;
                         // The checksum is computed over the control part and appended after it.
@@ -437,19 +437,19 @@ namespace SportsDriveRecorder.Dialogs
 
                         //車両情報部分の作成
                         //グループ識別コード、車両番号、車種、チェックサム
-                        cargoroupData2 = GRP_CD_CAR;
-                        cargoroupData2 += CAR_NUM_EMPTY;
-                        cargoroupData2 += CAR_TYPE_ZERO;
-                        cargoroupData2 += DataUtility.calcCheckSum(cargoroupData2);
+                        carData = GRP_CD_CAR;
+                        carData += CAR_NUM_EMPTY;
+                        carData += CAR_TYPE_ZERO;
+                        carData += DataUtility.calcCheckSum(carData);
 
-                        cargrouptData = fileData2;
-                        cargrouptData += cargoroupData2;
+                        cargroupData = fileData2;
+                        cargroupData += carData;
                         //HEX形式にしてグループファイルサイズになるようにパディングして出力
                         int cntCg = 16;
                         // The header is counted as 16 units of CARGROUPFILESIZE. The loop then
                         // writes 32768 − 16 = 32752 "FF" fillers to bring the total to
                         // CARGROUPFILESIZE.
-                        bwCargroup.Write(DataUtility.toHexPadLeft(cargrouptData, cntCg));
+                        bwCargroup.Write(DataUtility.toHexPadLeft(cargroupData, cntCg));
                         for (int i = 0, total = (CARGROUPFILESIZE - cntCg); i < total; i++)
                         {
                             bwCargroup.Write(DataUtility.toHexPadLeft(EMPTY_SPACE, 1));
@@ -501,7 +501,7 @@ namespace SportsDriveRecorder.Dialogs
             // handler.
             cmbQuality.SelectedValue = 1;
             cmbBackCamera.SelectedValue = 0;
-            nmrDtlSns.Value = 0.50m;
+            nmrDtlSns.Value = SENSOR_NORMAL;
             nmrDtlCrs.Value = 0.10m;
             nmrDtlAngle.Value = 0.00m;
         }
