@@ -513,9 +513,9 @@ namespace SportsDriveRecorder.Types
 				// The header is 64 bytes and is followed by 80-byte records. Only a header first
 				// byte of 0 or 1 is read. Value 1 also lets a record with the stop flag end
 				// reading.
-				byte[] toppic = new byte[64];
+				byte[] header = new byte[64];
 
-				stream.Read(toppic, 0, toppic.Length);
+				stream.Read(header, 0, header.Length);
 				stream.Seek(64, SeekOrigin.Begin);
 				byte[] buf = new byte[80];
 				while (true)
@@ -523,7 +523,7 @@ namespace SportsDriveRecorder.Types
 					// A short final read ends the loop, so a trailing partial record is ignored.
 					if (stream.Read(buf, 0, buf.Length) < buf.Length)
 						break;
-					else if (toppic[0] != 0 && toppic[0] != 1)
+					else if (header[0] != 0 && header[0] != 1)
 						break;
 
 					VrecMoveManagerInfo info = new VrecMoveManagerInfo(buf);
@@ -532,7 +532,7 @@ namespace SportsDriveRecorder.Types
 					{
 						this.vrecList.Add(info);
 					}
-					else if (toppic[0] == 1 && info.IsReadStopFlag)
+					else if (header[0] == 1 && info.IsReadStopFlag)
 					{
 						break;
 					}
@@ -573,51 +573,51 @@ namespace SportsDriveRecorder.Types
 			int topSize = 512;
 			int size = 512;
 			int max = 15;
-			int infoSize = 96;
-			int infoSize2 = 96;
+			int mainInfoSize = 96;
+			int subInfoSize = 96;
 
-			byte[] topic = new byte[topSize];
+			byte[] header = new byte[topSize];
 			f.Seek(0, SeekOrigin.Begin);
-			f.Read(topic, 0, topic.Length);
+			f.Read(header, 0, header.Length);
 
 			int rp = topSize;
 			long readEnd = topSize + size * max;
 			f.Seek(rp, SeekOrigin.Begin);
 
 			byte[] buf = new byte[size];
-			byte[] infoBuf = new byte[infoSize];
-			byte[] infoBuf2 = new byte[infoSize2];
+			byte[] mainInfoBuf = new byte[mainInfoSize];
+			byte[] subInfoBuf = new byte[subInfoSize];
 
 			// main_mjpeg + sub_mjpeg 96*15個
 			while (true)
 			{
 				// Position is checked after the read, so the block that ends at 8192 is still
 				// processed.
-				if (f.Read(buf, 0, buf.Length) < buf.Length || f.Position > readEnd || (topic[0] != 0 && topic[0] != 1))
+				if (f.Read(buf, 0, buf.Length) < buf.Length || f.Position > readEnd || (header[0] != 0 && header[0] != 1))
 					break;
 
-				Array.Copy(buf, 0, infoBuf, 0, infoSize);
-				MoveProtectInfo info = new MoveProtectInfo(infoBuf, MoveProtectInfo.CameraType.MAIN);
-				Array.Copy(buf, infoSize, infoBuf2, 0, infoSize2);
-				MoveProtectInfo info2 = new MoveProtectInfo(infoBuf2, MoveProtectInfo.CameraType.SUB);
+				Array.Copy(buf, 0, mainInfoBuf, 0, mainInfoSize);
+				MoveProtectInfo mainInfo = new MoveProtectInfo(mainInfoBuf, MoveProtectInfo.CameraType.MAIN);
+				Array.Copy(buf, mainInfoSize, subInfoBuf, 0, subInfoSize);
+				MoveProtectInfo subInfo = new MoveProtectInfo(subInfoBuf, MoveProtectInfo.CameraType.SUB);
 
 				// Main and sub entries are kept separately, and each is added only if it is valid.
 				// A block with neither valid entry is skipped unless the header first byte is 1
 				// and both entries have the stop flag.
-				if (info.IsInfoEnable && info2.IsInfoEnable)
+				if (mainInfo.IsInfoEnable && subInfo.IsInfoEnable)
 				{
-					this.moveProtectList.Add(info);
-					this.moveProtectList.Add(info2);
+					this.moveProtectList.Add(mainInfo);
+					this.moveProtectList.Add(subInfo);
 				}
-				else if (info.IsInfoEnable && !info2.IsInfoEnable)
+				else if (mainInfo.IsInfoEnable && !subInfo.IsInfoEnable)
 				{
-					this.moveProtectList.Add(info);
+					this.moveProtectList.Add(mainInfo);
 				}
-				else if (!info.IsInfoEnable && info2.IsInfoEnable)
+				else if (!mainInfo.IsInfoEnable && subInfo.IsInfoEnable)
 				{
-					this.moveProtectList.Add(info2);
+					this.moveProtectList.Add(subInfo);
 				}
-				else if (topic[0] == 1 && info.IsReadStopFlag && info2.IsReadStopFlag)
+				else if (header[0] == 1 && mainInfo.IsReadStopFlag && subInfo.IsReadStopFlag)
 				{
 					break;
 				}
@@ -1204,10 +1204,10 @@ namespace SportsDriveRecorder.Types
 							{
 								using (var bitmap = new System.Drawing.Bitmap(thumb))
 								{
-									using (var gg = System.Drawing.Graphics.FromImage(bitmap))
+									using (var graphics = System.Drawing.Graphics.FromImage(bitmap))
 									{
 										System.Drawing.Brush blackBrush = System.Drawing.Brushes.Black;
-										gg.FillRectangle(blackBrush, 0, bitmap.Height - 10, bitmap.Width, 10); // x,y,width,height
+										graphics.FillRectangle(blackBrush, 0, bitmap.Height - 10, bitmap.Width, 10); // x,y,width,height
 									}
 									thumb = Path.GetDirectoryName(thumb)
 										+ @"\"
@@ -1276,7 +1276,7 @@ namespace SportsDriveRecorder.Types
 
 			// root$_000.MP4
 			string tripName = FileUtil.GetTripName(info.FileName);
-			if (info.CamType == 0)
+			if (info.CamType == MoveProtectInfo.CameraType.MAIN)
 			{
 				tripName += CommonConst.TRIP_NAME_END_WITH_MAIN;
 			}
