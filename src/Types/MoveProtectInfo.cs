@@ -121,7 +121,7 @@ namespace SportsDriveRecorder.Types
         /// <summary>
         /// 削除プロパティ
         /// </summary>
-        private int delPropriety;
+        private int delProperty;
 
         /// <summary>
         /// 記録種別
@@ -413,11 +413,11 @@ namespace SportsDriveRecorder.Types
         /// <summary>
         /// 削除プロパティ
         /// </summary>
-        public bool DelPropriety
+        public bool DelProperty
         {
             get
             {
-                if ((delPropriety & 0x01) == 0x00)
+                if ((delProperty & 0x01) == 0x00)
                 {
                     return false;
                 }
@@ -554,22 +554,22 @@ namespace SportsDriveRecorder.Types
                         // magnitude of 0x10.
                         if (8388608 <= DataLibrary.Util.DataUtility.to3ByteInt32(data, 6))
                         {
-                            posWest = (ushort)1;
+                            posWest = 1;
                             convLon = (DataLibrary.Util.DataUtility.to3ByteInt32(data, 6) - 8388608);
                         }
                         else
                         {
-                            posWest = (ushort)0;
+                            posWest = 0;
                             convLon = DataLibrary.Util.DataUtility.to3ByteInt32(data, 6);
                         }
                         if (8388608 <= DataLibrary.Util.DataUtility.to3ByteInt32(data, 9))
                         {
-                            posSouth = (ushort)1;
+                            posSouth = 1;
                             convLat = (DataLibrary.Util.DataUtility.to3ByteInt32(data, 9) - 8388608);
                         }
                         else
                         {
-                            posSouth = (ushort)0;
+                            posSouth = 0;
                             convLat = DataLibrary.Util.DataUtility.to3ByteInt32(data, 9);
                         }
                         location = DataLibrary.MemoryCard.MemoryCardUtil.ConvStringCoordW2J(convLon, convLat);
@@ -615,7 +615,7 @@ namespace SportsDriveRecorder.Types
                     // string because nothing trims them.
                     fileName = Encoding.ASCII.GetString(data, 64, 16);
                     protectType = DataLibrary.Util.DataUtility.toByte(data, 80);
-                    delPropriety = DataLibrary.Util.DataUtility.toByte(data, 81);
+                    delProperty = DataLibrary.Util.DataUtility.toByte(data, 81);
 
                     uint sizeRecType = 2;
                     byte[] byteRecType = new byte[sizeRecType];

@@ -882,7 +882,7 @@ namespace SportsDriveRecorder.Types
         /// 既存の設定とマージを行う
         /// </summary>
         /// <param name="info">設定ファイル情報</param>
-        public void Marge(SettingInfo info)
+        public void Merge(SettingInfo info)
         {
             // Only fields that are still null take the other instance's value, so values already
             // set here take priority. The arrays are shared by reference, not copied.
@@ -973,8 +973,8 @@ namespace SportsDriveRecorder.Types
                 int nValue = binData[8];
                 for (int ext = 24; ext < 24 + nValue * ITEM_BYTE_COUNT; ext += ITEM_BYTE_COUNT)
                 {
-                    byte[] item = new byte[8];
-                    Array.Copy(binData, ext, item, 0, 8);
+                    byte[] item = new byte[ITEM_BYTE_COUNT];
+                    Array.Copy(binData, ext, item, 0, ITEM_BYTE_COUNT);
                     // Items with a bad checksum or an unknown group code are skipped without
                     // error.
                     SetByteData(item);
@@ -1022,10 +1022,10 @@ namespace SportsDriveRecorder.Types
                 // The whole file is treated as consecutive 8-byte items. A length that is not a
                 // multiple of 8 makes the last Array.Copy throw. The 0xFF padding written by Save
                 // fails the checksum check and is skipped.
-                for (int i = 0; i < binData.Length; i = i + 8)
+                for (int i = 0; i < binData.Length; i = i + ITEM_BYTE_COUNT)
                 {
-                    byte[] item = new byte[8];
-                    Array.Copy(binData, i, item, 0, 8);
+                    byte[] item = new byte[ITEM_BYTE_COUNT];
+                    Array.Copy(binData, i, item, 0, ITEM_BYTE_COUNT);
                     this.SetByteData(item);
                 }
             }
@@ -1134,12 +1134,12 @@ namespace SportsDriveRecorder.Types
             items.AddRange(unknownData);
 
             // The output holds 8 bytes per item, and its length is a multiple of 8.
-            var target = new byte[items.Count * 8];
+            var target = new byte[items.Count * ITEM_BYTE_COUNT];
             int i = 0;
             foreach (var item in items)
             {
-                Array.Copy(item, 0, target, i, 8);
-                i = i + 8;
+                Array.Copy(item, 0, target, i, ITEM_BYTE_COUNT);
+                i = i + ITEM_BYTE_COUNT;
             }
 
             return target;
@@ -1263,7 +1263,7 @@ namespace SportsDriveRecorder.Types
         private bool SetByteData(byte[] item)
         {
             // Only whole 8-byte items are accepted.
-            if (item.Length != 8)
+            if (item.Length != ITEM_BYTE_COUNT)
             {
                 return false;
             }
@@ -1431,10 +1431,10 @@ namespace SportsDriveRecorder.Types
         private byte[] CreateItemBytes(byte[] groupCd, byte[] param)
         {
             List<byte> results = new List<byte>();
-            for (int i = 0 /* 初期化 */; i < 8 /* null,終了条件 */ ; i++ /* ループ変数変化*/)
+            for (int i = 0 /* 初期化 */; i < ITEM_BYTE_COUNT /* null,終了条件 */ ; i++ /* ループ変数変化*/)
             {
                 // Unused value bytes stay 0xFF, the no-data value.
-                results.Add(0xFF);
+                results.Add(NODATA);
             }
             int point = 0;
             results[point++] = groupCd[0];
@@ -1461,9 +1461,9 @@ namespace SportsDriveRecorder.Types
         private byte[] CreateItemBytesCarType(byte[] carType)
         {
             List<byte> results = new List<byte>();
-            for (int i = 0 /* 初期化 */; i < 8 /* null,終了条件 */ ; i++ /* ループ変数変化*/)
+            for (int i = 0 /* 初期化 */; i < ITEM_BYTE_COUNT /* null,終了条件 */ ; i++ /* ループ変数変化*/)
             {
-                results.Add(0xFF);
+                results.Add(NODATA);
             }
             int point = 0;
 

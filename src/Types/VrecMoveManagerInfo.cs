@@ -325,22 +325,22 @@ namespace SportsDriveRecorder.Types
                         // flag. The remaining 23 bits are the magnitude.
                         if (8388608 <= DataLibrary.Util.DataUtility.to3ByteInt32(data, 6))
                         {
-                            posWest = (ushort)1;
+                            posWest = 1;
                             convLon = (DataLibrary.Util.DataUtility.to3ByteInt32(data, 6) - 8388608);
                         }
                         else
                         {
-                            posWest = (ushort)0;
+                            posWest = 0;
                             convLon = DataLibrary.Util.DataUtility.to3ByteInt32(data, 6);
                         }
                         if (8388608 <= DataLibrary.Util.DataUtility.to3ByteInt32(data, 9))
                         {
-                            posSouth = (ushort)1;
+                            posSouth = 1;
                             convLat = (DataLibrary.Util.DataUtility.to3ByteInt32(data, 9) - 8388608);
                         }
                         else
                         {
-                            posSouth = (ushort)0;
+                            posSouth = 0;
                             convLat = DataLibrary.Util.DataUtility.to3ByteInt32(data, 9);
                         }
                         location = DataLibrary.MemoryCard.MemoryCardUtil.ConvStringCoordW2J(convLon, convLat);
