@@ -128,9 +128,9 @@ namespace SportsDriveRecorder.Types
 					}
 					else
 					{
-						List<string> fLlist = new List<string>();
-						fLlist.Add(fn);
-						sortFileList[tripName] = fLlist;
+						List<string> fileList = new List<string>();
+						fileList.Add(fn);
+						sortFileList[tripName] = fileList;
 					}
 				}
 

@@ -118,7 +118,7 @@ namespace DataLibrary.Pictures.Types
                 {
                     long start = stream.Position;
                     byte[] head = reader.ReadBytes(8);
-                    long size = (long)DataLibrary.Util.DataUtility.toUInt32(head, 0);
+                    long size = DataLibrary.Util.DataUtility.toUInt32(head, 0);
                     int headSize = 8;
                     if (size == 1)
                     {
