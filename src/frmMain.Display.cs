@@ -596,16 +596,7 @@ namespace SportsDriveRecorder
                 // next chapter is checked instead; the switch continues if that one passes.
                 if (!CheckFileVersion(trip.ChapterDataList[chpIndex]))
                 {
-                    if (chpIndex + 1 < trip.ChapterDataList.Count)
-                    {
-                        if (!CheckFileVersion(trip.ChapterDataList[chpIndex + 1]))
-                        {
-                            playMoviePanel.ClearContents(false);
-                            MessageBox.Show("ファイルを読み込めません。", "警告", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
-                            return false;
-                        }
-                    }
-                    else
+                    if (chpIndex + 1 >= trip.ChapterDataList.Count || !CheckFileVersion(trip.ChapterDataList[chpIndex + 1]))
                     {
                         playMoviePanel.ClearContents(false);
                         MessageBox.Show("ファイルを読み込めません。", "警告", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
